@@ -1,0 +1,155 @@
+using System;
+using System.Windows.Forms;
+using System.Collections;
+using System.Data;
+using Janus.Windows.GridEX;
+using System.Web.Services;
+using System.Resources;
+using System.Printing;
+using Janus.Windows.UI.CommandBars;
+using Janus.Windows.UI;
+using TXTextControl;
+using TXTextControl.Tools;
+using DynamicPluginLib ;
+
+
+namespace PritaTec
+{
+    class Template : IDisposable
+    {
+        private Guid _id;
+        private string _content;
+        private ItemsTable _itemsDataTable;
+        private ArrayList _childTemplates;
+
+
+        public Template()
+        {
+        }
+
+
+        public Template(Guid _id, string _content, ItemsTable _itemsDataTable, ArrayList _childTemplates)
+        {
+            this._id = _id;
+            this._content = _content;
+            this._itemsDataTable = _itemsDataTable;
+            this._childTemplates = _childTemplates;
+        }
+
+
+        public System.Text.StringBuilder SubstituteContent(DataRow[] dataRows)
+        {
+            System.Text.StringBuilder sb= new System.Text.StringBuilder();
+            System.Text.StringBuilder contentProcessed;
+            DataRelation dr;
+            string contentProcesedString;
+            foreach (DataRow row in dataRows)
+            {
+                contentProcessed = new System.Text.StringBuilder(_content);
+                SptTextControl.SptTxControlLastCreated.OnMergeProgress();
+                foreach (Template template in _childTemplates)
+                {
+                    dr = null;
+                    foreach (DataRelation dr2 in ItemsDataTable.Table.DataSet.Relations)
+                    {
+                        if (dr2.ChildTable == template.ItemsDataTable.Table && dr2.ParentTable == ItemsDataTable.Table)
+                        {
+                            dr = dr2;
+                            break;
+                        }
+                    }
+                    if (dr == null) throw new NullReferenceException("Dziwna rzecz, nie znaleziono relacji dla tej podtabeli :/");
+                    contentProcesedString = template.SubstituteContent(row.GetChildRows(dr)).ToString();
+                   
+                    contentProcessed = contentProcessed.Replace(template.Id.ToString(), contentProcesedString);
+                }
+                foreach (ItemColumn column in _itemsDataTable)
+                {
+                    contentProcessed = contentProcessed.Replace(column.ShowName, replaceEnters(row[column.DataColumn]));
+                    contentProcessed = contentProcessed.Replace(column.ShowName.ToUpper(), replaceEnters(row[column.DataColumn]).ToUpper());
+                    contentProcessed = contentProcessed.Replace(column.ShowName.ToLower(), replaceEnters(row[column.DataColumn]).ToLower());
+                }
+                sb = sb.Append(contentProcessed);
+            }
+            return sb;
+        }
+
+        private string replaceEnters(object value)
+        {
+            string s = value.ToString();
+            if (s.IndexOf("\n") > -1)
+            {
+                s = s.Replace("\n", "\\par ");
+            }
+            return s;
+        }
+
+
+        public Guid Id
+        {
+            get
+            {
+                return _id;
+            }
+            set
+            {
+                _id = value;
+            }
+        }
+
+        public string Content
+        {
+            get
+            {
+                return _content;
+            }
+            set
+            {
+                _content = value;
+            }
+        }
+
+        public ItemsTable ItemsDataTable
+        {
+            get
+            {
+                return _itemsDataTable;
+            }
+            set
+            {
+                _itemsDataTable = value;
+            }
+        }
+
+        public ArrayList ChildTemplates
+        {
+            get
+            {
+                return _childTemplates;
+            }
+            set
+            {
+                _childTemplates = value;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (_content != null) _content = null;
+            if (_childTemplates != null)
+            {
+                foreach (Template item in _childTemplates)
+                {
+                    item.Dispose();
+                }
+                _childTemplates.Clear();
+                _childTemplates = null;
+            }
+            if (_itemsDataTable != null)
+            {
+                _itemsDataTable.Dispose();
+                _itemsDataTable = null;
+            }
+        }
+    }
+}
