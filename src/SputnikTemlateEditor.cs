@@ -167,7 +167,7 @@ namespace PritaTec
 				if(!fi.Exists)
 				{
 					MessageBox.Show("Wskazany plik nie istnieje",
-						Sputnik.Utils.LibraryName,
+						Utils.LibraryName,
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Information);
 				}
@@ -181,19 +181,19 @@ namespace PritaTec
 							// The match is exact and case-sensitive, so ".RTF", ".Htm" or ".xml"
 							// fall to the default branch and load as plain text.
 							case ".rtf":
-								_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.RichTextFormat);
+								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.RichTextFormat);
 								break;
 							case ".html":
-								_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.HTMLFormat);
+								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.HTMLFormat);
 								break;
 							case ".htm":
-								_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.HTMLFormat);
+								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.HTMLFormat);
 								break;
 							case ".doc":
-								_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.MSWord);
+								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.MSWord);
 								break;
 							default:
-								_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.PlainText);
+								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.PlainText);
 								break;
 						}
 					}
@@ -202,13 +202,13 @@ namespace PritaTec
 						MessageBox.Show("Nie można wstawić pliku z powodu błędów w składni, bądź składni niezrozumiałej dla tx'a.\n"+
 							"Plik zostanie wstawiony, jako zwykły tekst.\n\n" +
 							"Treść błędu:\n\n"+ex,
-							Sputnik.Utils.LibraryName,
+							Utils.LibraryName,
 							MessageBoxButtons.OK,
 							MessageBoxIcon.Warning);
 						// Any load failure is retried as plain text, and the exception text is
 						// shown to the user first. The retry is outside the try, so an error on
 						// this second load reaches the caller.
-						_spt.SptTxtControlEngine.Selection.Load(fi.Name,TXTextControl.StreamType.PlainText);
+						_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.PlainText);
 					}
 				}
 			}

@@ -9,13 +9,10 @@ namespace PritaTec
     using System.Resources;
     using System.Text;
     using System.Windows.Forms;
-    using DW.Classes;
-    using DW.Controls;
     using Janus.Windows.GridEX;
     using Janus.Windows.UI;
     using Janus.Windows.UI.CommandBars;
     using Janus.Windows.UI.Dock;
-    using Reports.Core;
     using TXTextControl;
 
     public partial class SputnikTemplateEditor : UserControl

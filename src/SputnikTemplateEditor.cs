@@ -2,13 +2,10 @@ namespace PritaTec
 {
     using System;
     using System.Windows.Forms;
-    using Janus.Windows.GridEX;
     using Janus.Windows.UI;
     using Janus.Windows.UI.CommandBars;
     using Janus.Windows.UI.Tab;
-    using Sputnik.Framework;
     using Sputnik.Framework.Ui;
-    using Sputnik.Framework.Util;
     using TXTextControl;
     using System.Drawing.Printing;
     using System.Runtime.InteropServices;
@@ -50,7 +47,6 @@ namespace PritaTec
         private UICommand Edit1;
 
         private SptTextControl _sptTxtControl;
-        public bool ShowingExitCommand { get; set; }
         private int tableNumber = 9999;
         private bool _showingExitCommand = false;
         private ViewModes _viewMode;
@@ -219,7 +215,7 @@ namespace PritaTec
         private UICommand _cmdAbout;
         private UICommand _cmdAbout1;
         private RulerBar _uiRulerBar;
-        private StatusBar _uiStatusBar;
+        private TXTextControl.StatusBar _uiStatusBar;
         private UICommand _cmdTabs;
         private UICommand _cmdTabs1;
         private System.Windows.Forms.FontDialog fontDialog;
@@ -421,7 +417,7 @@ namespace PritaTec
 
 
 
-        private event EventHandler v;
-        private event EventHandler u;
+        private EventHandler onViewingModeChanged;
+        private EventHandler onExitSputnikTemplateEditor;
     }
 }

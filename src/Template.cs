@@ -2,15 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.Collections;
 using System.Data;
-using Janus.Windows.GridEX;
-using System.Web.Services;
 using System.Resources;
-using System.Printing;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI;
 using TXTextControl;
 using TXTextControl.Tools;
-using DynamicPluginLib ;
 
 
 namespace PritaTec

@@ -4,15 +4,14 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using TXTextControl;
-using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
 using System.Runtime.InteropServices;
 using Janus.Windows.EditControls;
 namespace PritaTec
 {
-	public partial class VelletecTemplateEditor : UserControl
+	public partial class SputnikTemplateEditor : UserControl
 	{
-		private void VelletecTemplateEditor_Load(object sender, EventArgs e)
+		private void SputnikTemplateEditor_Load(object sender, EventArgs e)
 		{
 		}
 		private void InitializeMainCommands()
@@ -62,6 +61,8 @@ namespace PritaTec
 			_cmdTextColor.Click += new CommandEventHandler(_cmdTextColor_Click);
 			_cmdBacgroundColorFromMenu.Click += new CommandEventHandler(_cmdBacgroundColorFromMenu_Click);
 			_cmdTableInsertTable.Click += new CommandEventHandler(_cmdTableInsertTable_Click);
+			_cmdCreateTableButton.Click += new CommandEventHandler(_cmdTableInsertTable_Click);
+			_cmdAbout.Click += new CommandEventHandler(_cmdAbout_Click);
 			_cmdTableInsertColumnLeft.Click += new CommandEventHandler(_cmdTableInsertColumnLeft_Click);
 			_cmdTableInsertColumnRight.Click += new CommandEventHandler(_cmdTableInsertColumnRight_Click);
 			_cmdTableInsertRowAbowe.Click += new CommandEventHandler(_cmdTableInsertRowAbowe_Click);
@@ -472,10 +473,14 @@ namespace PritaTec
 				MessageBox.Show("Drukowanie zakończone niepowodzeniem. \n" + o);
 			}
 		}
+		void _cmdAbout_Click(object sender, CommandEventArgs e)
+		{
+			MessageBox.Show(Utils.LibraryName, Utils.LibraryName);
+		}
 		void _cmdExit_Click(object sender, CommandEventArgs e)
 		{
-			if (EditorClosed != null)
-				EditorClosed(this, new EventArgs());
+			if (onExitSputnikTemplateEditor != null)
+				onExitSputnikTemplateEditor(this, new EventArgs());
 		}
 		void _cmdCopy_Click(object sender, CommandEventArgs e)
 		{

@@ -28,7 +28,7 @@ namespace PritaTec.Dialogs
 		private Janus.Windows.EditControls.UICheckBox _uiDownCheckBox;
 		private Frame _frameVal;
 		private Janus.Windows.EditControls.UICheckBox _uiDoubleLineCheckBox;
-		private FrameStyle _frameStyle;
+		private TXTextControl.FrameStyle _frameStyle;
 		private Janus.Windows.EditControls.UIComboBox _uiLineWidthComboBox;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label label2;
@@ -311,21 +311,21 @@ namespace PritaTec.Dialogs
 			}
 		}
 
-		public FrameStyle FrameStyle
+		public TXTextControl.FrameStyle FrameStyle
 		{
 			get
 			{
 				if(_uiDoubleLineCheckBox.Checked)
-					_frameStyle = FrameStyle.Double;
+					_frameStyle = TXTextControl.FrameStyle.Double;
 				else
-					_frameStyle = FrameStyle.Single;
+					_frameStyle = TXTextControl.FrameStyle.Single;
 				
 				return _frameStyle;
 			}
 			set
 			{
 				_frameStyle = value;
-				if(_frameStyle == FrameStyle.Double)
+				if(_frameStyle == TXTextControl.FrameStyle.Double)
 					_uiDoubleLineCheckBox.CheckState = System.Windows.Forms.CheckState.Indeterminate;
 				else
 					_uiDoubleLineCheckBox.CheckState = System.Windows.Forms.CheckState.Unchecked;

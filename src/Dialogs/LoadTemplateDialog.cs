@@ -11,7 +11,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Utils = SputnikFramework.Utils;
+using Utils = PritaTec.Utils;
 
 namespace PritaTec.Dialogs
 {

@@ -10,7 +10,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SputnikFramework.Wrapper;
 
 namespace PritaTec.Dialogs
 {
@@ -279,7 +278,7 @@ namespace PritaTec.Dialogs
 				|| (System.Guid)this._uiGroupComboBox.SelectedValue==System.Guid.Empty)
 			{
 				MessageBox.Show("Musisz wybrać jakąś grupę",
-					Sputnik.Utils.LibraryName,
+					Utils.LibraryName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 				// The button's DialogResult is OK, which would close the form; resetting it to

@@ -184,7 +184,7 @@ namespace PritaTec.Dialogs
 			catch(Exception)
 			{
 				MessageBox.Show("Musisz podac liczbę.",
-					Sputnik.Utils.LibraryName,
+					Utils.LibraryName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 				// Cancelling the Validating event keeps focus in the combo until a valid number is
@@ -196,7 +196,7 @@ namespace PritaTec.Dialogs
 			if(_rows<1)
 			{
 				MessageBox.Show("Liczba wierszy nie może byc mniejsza niż 1.",
-					Sputnik.Utils.LibraryName,
+					Utils.LibraryName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 				e.Cancel=true;
@@ -219,7 +219,7 @@ namespace PritaTec.Dialogs
 			catch(Exception)
 			{
 				MessageBox.Show("Musisz podac liczbę.",
-					Sputnik.Utils.LibraryName,
+					Utils.LibraryName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 				e.Cancel=true;
@@ -229,7 +229,7 @@ namespace PritaTec.Dialogs
 			if(_columns<1)
 			{
 				MessageBox.Show("Liczba kolumn nie może byc mniejsza niż 1.",
-					Sputnik.Utils.LibraryName,
+					Utils.LibraryName,
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);
 				e.Cancel=true;
