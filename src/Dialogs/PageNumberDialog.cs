@@ -29,7 +29,7 @@ namespace PritaTec.Dialogs
 
 		private TXTextControl.HeaderFooterType _place;
 		private TXTextControl.NumberFormat _style;
-		private int _startNumber;
+		private int _startNumber = 1;
 
 		#endregion
 
@@ -272,12 +272,12 @@ namespace PritaTec.Dialogs
 
 		private void _uiRomanRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_style = TXTextControl.NumberFormat.RomanNumbers;
+			_style = TXTextControl.NumberFormat.CapitalRomanNumbers;
 		}
 
 		private void _uiSmallRomanRadioButton_CheckedChanged(object sender, System.EventArgs e)
 		{
-			_style = TXTextControl.NumberFormat.CapitalRomanNumbers;
+			_style = TXTextControl.NumberFormat.RomanNumbers;
 		}
 
 		private void _uiStartNumberComboBox_Validating(object sender, System.ComponentModel.CancelEventArgs e)
