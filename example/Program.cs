@@ -22,6 +22,7 @@ static class Program
         editor.ShowingExitCommand = true;
         editor.ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];
         editor.ExitSputnikTemplateEditor += delegate { form.Close(); };
+        editor.CommandManager.Commands["_cmdHelp"].Visible = Janus.Windows.UI.InheritableBoolean.True;
         form.Controls.Add(editor);
         editor.SetDataSource(CreateData(), "Klienci");
         if (args.Length > 0)

@@ -1,0 +1,291 @@
+// Tests of the jobs that rest on the TX Text Control stand-in's text control (fields, merge,
+// files, formatting, editing, page), run through the editor as the program joins them.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PritaTec;
+using TXTextControl;
+using Xunit;
+
+namespace Tests
+{
+    public class TextControlTests
+    {
+        static SputnikTemplateEditor Editor()
+        {
+            var form = new Form { Width = 1000, Height = 700 };
+            var editor = new SputnikTemplateEditor { Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            form.Show();
+            Ui.Pump();
+            return editor;
+        }
+
+        static void Close(SputnikTemplateEditor editor)
+        {
+            editor.FindForm().Close();
+        }
+
+        static object Get(object o, string field)
+        {
+            return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Runs an editor handler as its command or control does.</summary>
+        static void Do(SputnikTemplateEditor editor, string handler)
+        {
+            var m = editor.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
+            m.Invoke(editor, new object[] { editor, null });
+        }
+
+        /// <summary>Sets a toggle command's state, then runs its handler.</summary>
+        static void Toggle(SputnikTemplateEditor editor, string command, bool on)
+        {
+            var cmd = Get(editor, command);
+            cmd.GetType().GetProperty("IsChecked").SetValue(cmd, on, null);
+            Do(editor, command + "_Click");
+        }
+
+        static DataSet Data(params string[] names)
+        {
+            var ds = new DataSet();
+            var main = ds.Tables.Add("Main");
+            main.Columns.Add("Id", typeof(int));
+            main.Columns.Add("Name");
+            for (int i = 0; i < names.Length; i++)
+                main.Rows.Add(i + 1, names[i]);
+            return ds;
+        }
+
+        /// <summary>Answers a file dialog: types the path into the file name box and opens it.</summary>
+        static Action<Form> ChooseFile(string path)
+        {
+            return f =>
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                all(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                all(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+        }
+
+        [Fact]
+        public void Fields_from_the_data_source_go_in_at_the_caret()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                editor.SetDataSource(Data("Alice"), "Main");
+                var tree = (TreeView)Get(editor, "_uiTree");
+                Assert.Equal(new[] { "[#Id]", "[#Name]" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+                text.Selection.Text = "Dear , bye";
+                text.Select(5, 0);
+                tree.SelectedNode = tree.Nodes[1];
+                Do(editor, "_uiInsertButton_Click");
+                text.Select(text.TextLength, 0);
+                tree.SelectedNode = tree.Nodes[0];
+                Do(editor, "_uiTree_DoubleClick");
+                Assert.Equal("Dear [#Name], bye[#Id]", text.Text);
+                Close(editor);
+            });
+        }
+
+        [Fact]
+        public void Merge_repeats_the_body_per_row_and_unmerge_restores_it()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                editor.SetDataSource(Data("Alice", "Bob"), "Main");
+                text.Selection.Text = "Dear [#Name] [#Other]\nbye";
+                text.Select(0, 4);
+                text.Selection.Bold = true;
+                text.ReplaceUnused = true;
+                int progress = 0;
+                text.MergeProgress += (s, e) => progress++;
+
+                var toggle = (CheckBox)Get(editor, "podstawbutton");
+                toggle.Checked = true;
+                Assert.Equal("Dear Alice \nbye\nDear Bob \nbye", text.Text);
+                Assert.Equal(2, progress);
+                Assert.True(text.ReadOnly);
+                toggle.Checked = false;
+                Assert.Equal("Dear [#Name] [#Other]\nbye", text.Text);
+                Assert.False(text.ReadOnly);
+
+                // Remembered templates take a later data set of the same shape.
+                text.CreateAndRememberTemplate();
+                editor.SetDataSource(Data("Carol"), "Main");
+                text.MergeAll();
+                Assert.Equal("Dear Carol \nbye", text.Text);
+                text.UnMerge();
+                text.ResetTemplates();
+
+                // The older merge writes one whole document per row.
+                editor.SetDataSource(Data("Alice", "Bob"), "Main");
+#pragma warning disable 618
+                text.MergeAllDataFieldsShit();
+#pragma warning restore 618
+                Assert.Equal("Dear Alice \nbye\nDear Bob \nbye", text.Text);
+                Close(editor);
+            });
+        }
+
+        [Fact]
+        public void Files_save_in_every_format_load_by_extension_and_insert()
+        {
+            Ui.Run(() =>
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "txfiles" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                text.Selection.Text = "Zażółć [#Name]\tok";
+                var formats = new Dictionary<string, StreamType> {
+                    { ".rtf", StreamType.RichTextFormat }, { ".doc", StreamType.MSWord },
+                    { ".htm", StreamType.HTMLFormat }, { ".txt", StreamType.PlainText }, { ".pdf", StreamType.AdobePDF } };
+                foreach (var f in formats)
+                    text.SaveTemplateToFile(Path.Combine(dir, "a" + f.Key), f.Value);
+                Assert.StartsWith("%PDF-1.4", File.ReadAllText(Path.Combine(dir, "a.pdf")));
+                Assert.Equal("Zażółć [#Name]\tok", File.ReadAllText(Path.Combine(dir, "a.txt")));
+                foreach (var ext in new[] { ".rtf", ".doc", ".htm" })
+                {
+                    text.LoadFile(Path.Combine(dir, "a" + ext));
+                    Assert.Equal("Zażółć [#Name]\tok", text.Text);
+                    Assert.Equal(formats[ext], text.stramType);
+                }
+
+                // New on a changed document asks first; Yes saves it into its file.
+                text.Select(0, 0);
+                text.Selection.Text = "Yes ";
+                Ui.OnModal(Ui.Close(DialogResult.Yes));
+                Do(editor, "_cmdNew_Click");
+                Assert.Contains("Wpisane dane nie zostały zapisane", Ui.Seen[0]);
+                Assert.Equal("", text.Text);
+                text.LoadFile(Path.Combine(dir, "a.htm"));
+                Assert.Equal("Yes Zażółć [#Name]\tok", text.Text);
+
+                text.Select(4, 0);
+                Ui.OnModal(ChooseFile(Path.Combine(dir, "a.txt")));
+                Do(editor, "_cmdInsertFile_Click");
+                Assert.Equal("Yes Zażółć [#Name]\tokZażółć [#Name]\tok", text.Text.Replace("\n", ""));
+                Close(editor);
+                Directory.Delete(dir, true);
+            });
+        }
+
+        [Fact]
+        public void Formatting_commands_change_the_selection_and_survive_saving()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                editor.SetDataSource(Data("Alice"), "Main");
+                text.Selection.Text = "first [#name] line\nsecond";
+                text.Select(0, 5);
+                Toggle(editor, "_cmdBold", true);
+                Toggle(editor, "_cmdItalic", true);
+                Toggle(editor, "_cmdUnderline", true);
+                text.Selection.FontSize = 360;
+                text.Selection.ForeColor = System.Drawing.Color.Red;
+                Do(editor, "_cmdAlignCenter_Click");
+                text.Select(20, 0);
+                Toggle(editor, "_cmdNumList", true);
+
+                string rtf = text.GetPages();
+                text.SetPages(ref rtf);
+                text.Select(1, 2);
+                Assert.True(text.Selection.Bold && text.Selection.Italic);
+                Assert.Equal(FontUnderlineStyle.Single, text.Selection.Underline);
+                Assert.Equal(360, text.Selection.FontSize);
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), text.Selection.ForeColor.ToArgb());
+                Assert.Equal(TXTextControl.HorizontalAlignment.Center, text.Selection.ParagraphFormat.Alignment);
+                text.Select(text.TextLength, 0);
+                Assert.Equal(ListType.Numbered, text.Selection.ListFormat.Type);
+                Toggle(editor, "_cmdNumList", false);
+                Assert.Equal("first [#name] line\nsecond", text.Text);
+
+                text.Select(0, 18);
+                Do(editor, "_cmdTextFormatUpper_Click");
+                Assert.Equal("FIRST [#NAME] LINE\nsecond", text.Text);
+                text.Select(0, 18);
+                Do(editor, "_cmdTextFormatAsInSentence_Click");
+                Assert.Equal("FIRST [#Name] LINE\nsecond", text.Text);
+                text.Select(0, 18);
+                Do(editor, "_cmdTextFormatLower_Click");
+                Assert.Equal("first [#name] line\nsecond", text.Text);
+                Close(editor);
+            });
+        }
+
+        [Fact]
+        public void Editing_commands_undo_clipboard_page_break_and_date()
+        {
+            Ui.Run(() =>
+            {
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                text.Selection.Text = "one two";
+                text.Select(0, 4);
+                Do(editor, "_cmdCut_Click");
+                Assert.Equal("two", text.Text);
+                Do(editor, "_cmdUndo_Click");
+                Assert.Equal("one two", text.Text);
+                Do(editor, "_cmdRedo_Click");
+                Assert.Equal("two", text.Text);
+                text.Select(text.TextLength, 0);
+                Do(editor, "_cmdPaste_Click");
+                Do(editor, "_cmdInsertPageEnd_Click");
+                Do(editor, "_cmdInsertTodayDate_Click");
+                Assert.Equal("twoone \f" + DateTime.Now.ToShortDateString(), text.Text);
+                Do(editor, "_cmdSelectAll_Click");
+                Do(editor, "_cmdCopy_Click");
+                Assert.Equal(text.Text, Clipboard.GetText());
+                Assert.Contains(@"\page", text.GetPages());
+                Close(editor);
+            });
+        }
+
+        [Fact]
+        public void Page_size_and_margins_are_kept_in_a_saved_file_and_views_change()
+        {
+            Ui.Run(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "txpage" + Guid.NewGuid().ToString("N") + ".rtf");
+                var editor = Editor();
+                var text = editor.SptTxtControlEngine;
+                text.Selection.Text = "page";
+                // The dialog takes millimetres: 150 x 200 mm, margins 10, 15, 20, 25 mm.
+                Ui.OnModal(f =>
+                {
+                    foreach (var v in new Dictionary<string, int> { { "_uiWidth", 150 }, { "_uiHeight", 200 },
+                        { "_uiLeft", 10 }, { "_uiTop", 15 }, { "_uiRight", 20 }, { "_uiBottom", 25 } })
+                        ((NumericUpDown)Get(f, v.Key)).Value = v.Value;
+                    ((Button)Get(f, "_uiOkButton")).PerformClick();
+                });
+                Do(editor, "_cmdPageCustomSize_Click");
+                text.SaveTemplateToFile(file, StreamType.RichTextFormat);
+                Do(editor, "_cmdNew_Click");
+                Assert.Equal(826.8, text.PageSize.Width, 1);
+                text.LoadFile(file);
+                Assert.Equal(new[] { 591.0, 787, 39, 59, 79, 98 }, new[] { text.PageSize.Width, text.PageSize.Height,
+                    text.PageMargins.Left, text.PageMargins.Top, text.PageMargins.Right, text.PageMargins.Bottom }.Select(v => Math.Round(v, 1)));
+
+                Do(editor, "_cmdNormalView_Click");
+                Assert.Equal(0, text.RightMargin);
+                Do(editor, "_cmdPageArrangement_Click");
+                Assert.InRange(text.RightMargin, 450, 458);
+                Close(editor);
+                File.Delete(file);
+            });
+        }
+    }
+}
