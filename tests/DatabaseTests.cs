@@ -20,6 +20,7 @@ namespace Tests
     public class DatabaseTests : IClassFixture<SqlServerFixture>
     {
         readonly SqlServerFixture db;
+        static Exception stepError;
 
         public DatabaseTests(SqlServerFixture db)
         {
@@ -60,14 +61,15 @@ namespace Tests
             {
                 editor.SptTxtControlEngine.Text = "Wersja pierwsza";
                 SaveThroughDialog(editor, "_cmdSaveToDB", "Oferta", "Listy", true);
+            }, editor =>
+            {
                 Guid id = editor.SptTxtControlEngine.CurrentDocumentId;
                 Guid other = Guid.NewGuid();
                 Query("INSERT INTO Template (tem_Id, tem_grpID, tem_Name, tem_Default) VALUES (@p0, @p1, N'Inna oferta', 1)", other, GroupId("Listy"));
-
                 editor.SptTxtControlEngine.Text = "Wersja druga";
                 Click(editor, "_cmdSave2");
 
-                Assert.Single(Ui.Seen);
+                Assert.Empty(Ui.Seen);
                 Assert.Equal(id, editor.SptTxtControlEngine.CurrentDocumentId);
                 Assert.Contains("Wersja druga", (string)Template(id)["tem_Template"]);
                 Assert.Equal(true, Template(id)["tem_Default"]);
@@ -206,7 +208,19 @@ namespace Tests
             });
             try
             {
-                foreach (var step in steps) { T("step"); Ui.Run(() => step(editor)); }
+                foreach (var step in steps)
+                    Ui.Run(() =>
+                    {
+                        stepError = null;
+                        try
+                        {
+                            step(editor);
+                        }
+                        finally
+                        {
+                            if (stepError != null) throw new Exception("In a dialog: " + stepError.Message, stepError);
+                        }
+                    });
             }
             finally
             {
@@ -246,7 +260,6 @@ namespace Tests
         {
             Ui.OnModal(f => Later(f, () =>
             {
-                T("save dialog " + f.Text);
                 var d = (SaveTemplateDialog)f;
                 d.UiTemplateNameEditBox.Text = name;
                 d.UiDescritptionEditBox.Text = "Opis: " + name;
@@ -254,14 +267,25 @@ namespace Tests
                 d.UiDefaultCheckBox.Checked = isDefault;
                 d.UiOkButton.PerformClick();
             }));
-            T("click " + key); Click(editor, key); T("clicked " + key);
+            Click(editor, key);
         }
 
-        /// <summary>Runs the action after the dialog's step returns, so a window it opens is answered by the next step.</summary>
-        static void T(string s) { Console.Error.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " " + s + " seen=" + string.Join(";", Ui.Seen)); }
+        /// <summary>Runs the action after the dialog's step returns, so a window it opens is answered by the
+        /// next step; a failure closes the dialog and fails the test.</summary>
         static void Later(Form form, Action action)
         {
-            form.BeginInvoke((Action)(() => { try { action(); T("later done"); } catch (Exception e) { T("LATER " + e); } }));
+            form.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    stepError = e;
+                    form.Close();
+                }
+            }));
         }
 
         static DataRow Row(GridEX grid, Guid id)

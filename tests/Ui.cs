@@ -97,13 +97,17 @@ namespace Tests
 
         static void Tick(object sender, EventArgs e)
         {
+            known.RemoveWhere(f => !f.Visible);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (known.Contains(f) || !f.Visible || !f.Modal) continue;
                 known.Add(f);
+                Form shown = f;
+                shown.FormClosed += delegate { shown.Owner = null; };
                 Seen.Add(f.Text + "|" + MessageOf(f));
                 if (steps.Count == 0) { f.Close(); Seen.Add("unexpected"); continue; }
-                steps.Dequeue()(f);
+                Action<Form> step = steps.Dequeue();
+                f.BeginInvoke((Action)(() => step(f)));
             }
         }
 

@@ -34,10 +34,16 @@ namespace Janus.Windows.UI.CommandBars
     {
         private readonly List<UICommand> _list = new List<UICommand>();
         private readonly UICommandManager _manager;
+        private readonly UICommand _owner;
 
-        internal UICommandCollection(UICommandManager manager) { _manager = manager; }
+        // manager: the commands become its masters; owner: the command whose children these are.
+        internal UICommandCollection(UICommandManager manager, UICommand owner)
+        {
+            _manager = manager;
+            _owner = owner;
+        }
 
-        public int Count { get { return _list.Count; } }
+        internal int Count { get { return _list.Count; } }
         public UICommand this[string key] { get { return _list.FirstOrDefault(c => c.Key == key); } }
 
         public void AddRange(UICommand[] commands) { foreach (UICommand c in commands) Add(c); }
@@ -46,6 +52,7 @@ namespace Janus.Windows.UI.CommandBars
         {
             _list.Add(command);
             if (_manager != null) command.Manager = _manager;
+            if (_owner != null) _owner.Changed();
         }
 
         public UICommand AddSeparator()
@@ -57,7 +64,11 @@ namespace Janus.Windows.UI.CommandBars
         }
 
         public bool Contains(string key) { return this[key] != null; }
-        public void Remove(UICommand command) { _list.Remove(command); }
+        public void Remove(UICommand command)
+        {
+            _list.Remove(command);
+            if (_owner != null) _owner.Changed();
+        }
 
         public IEnumerator<UICommand> GetEnumerator() { return _list.GetEnumerator(); }
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -77,7 +88,7 @@ namespace Janus.Windows.UI.CommandBars
         public UICommand(string key)
         {
             Key = key;
-            Commands = new UICommandCollection(null);
+            Commands = new UICommandCollection(null, this);
         }
 
         internal UICommandManager Manager { get; set; }
@@ -178,7 +189,7 @@ namespace Janus.Windows.UI.CommandBars
             if (master != this && Click != null) Click(this, new CommandEventArgs());
         }
 
-        private void Changed()
+        internal void Changed()
         {
             if (Manager != null) Manager.RefreshItems();
         }
@@ -209,7 +220,7 @@ namespace Janus.Windows.UI.CommandBars
         public UICommandManager(IContainer container)
         {
             if (container != null) container.Add(this);
-            Commands = new UICommandCollection(this);
+            Commands = new UICommandCollection(this, null);
             CommandBars = new UICommandBarCollection();
             ContextMenus = new UIContextMenuCollection();
             CommandBarsFormatStyle = new UIFormatStyle();
@@ -284,7 +295,7 @@ namespace Janus.Windows.UI.CommandBars
 
         public UICommandBar()
         {
-            Commands = new UICommandCollection(null);
+            Commands = new UICommandCollection(null, null);
             FormatStyle = new UIFormatStyle();
         }
 
@@ -410,7 +421,7 @@ namespace Janus.Windows.UI.CommandBars
 
         public UIContextMenu()
         {
-            Commands = new UICommandCollection(null);
+            Commands = new UICommandCollection(null, null);
             _strip.Opening += delegate (object sender, CancelEventArgs e)
             {
                 _strip.Items.Clear();
@@ -527,10 +538,17 @@ namespace Janus.Windows.UI.CommandBars
         {
             foreach (ToolStripItem item in items)
             {
-                if (item.Tag is UICommand) Update(item);
+                UICommand entry = item.Tag as UICommand;
+                if (entry == null) continue;
+                Update(item);
                 ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
-                if (dropDown != null && !(item.Tag is UICommand && ((UICommand)item.Tag).Master.CommandType == CommandType.ColorPopup))
+                UICommand master = entry.Master;
+                if (dropDown == null || master.CommandType == CommandType.ColorPopup) continue;
+                // Children added or removed at run time (plug-ins) rebuild the drop-down.
+                if (dropDown.DropDownItems.Cast<ToolStripItem>().Select(i => i.Tag as UICommand).SequenceEqual(master.Commands))
                     Refresh(dropDown.DropDownItems);
+                else
+                    Fill(dropDown, master);
             }
         }
 

@@ -59,6 +59,7 @@ namespace SqlServer
 
         static SqliteCommand Command(SqliteConnection db, string sql, IDictionary<string, object> parameters)
         {
+            // A Guid is kept as upper-case text, as Schema.sql writes the group ids; a bit as 0/1.
             var command = new SqliteCommand(sql, db);
             foreach (var p in parameters)
                 command.Parameters.AddWithValue(p.Key, p.Value switch
