@@ -208,8 +208,8 @@ namespace PritaTec.Dialogs
 
 		private void _uiGrid_RowDoubleClick(object sender, Janus.Windows.GridEX.RowActionEventArgs e)
 		{
-			// Runs the OK logic to record the row or warn; it does not set DialogResult itself.
-			_uiOkButton_Click(this,null);
+			// Clicks OK: records the row and closes, or warns and stays open.
+			_uiOkButton.PerformClick();
 		}
 
 		#region Właściwości

@@ -229,7 +229,7 @@ namespace TXTextControl
                             cell.Length = 0;
                             break;
                         default:
-                            if (!DroppedInTable.IsMatch(token.Word))
+                            if (token.Word == null || !DroppedInTable.IsMatch(token.Word))
                                 cell.Append(token.Value);
                             break;
                     }
