@@ -31,13 +31,6 @@ namespace Tests
             return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        /// <summary>Runs an editor handler as its command or control does.</summary>
-        static void Do(SputnikTemplateEditor editor, string handler, object args = null)
-        {
-            var m = editor.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
-            m.Invoke(editor, new[] { editor, args });
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -89,15 +82,15 @@ namespace Tests
                 text.Selection.Text = "Dear [#Name]:\n";
                 var relation = tree.Nodes.Cast<TreeNode>().Single(n => n.Nodes.Count > 0);
                 tree.SelectedNode = relation;
-                Do(editor, "_uiTree_DoubleClick");
+                Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
                 tree.SelectedNode = relation.Nodes.Cast<TreeNode>().Single(n => n.Text == "[#1# Item]");
-                Do(editor, "_uiTree_DoubleClick");
+                Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
                 Assert.NotNull(text.Tables.GetItem());
 
                 string file = TempFile(".rtf");
                 text.SaveTemplateToFile(file, StreamType.RichTextFormat);
                 Assert.Contains(@"\trowd\irow0", File.ReadAllText(file));
-                Do(editor, "_cmdNew_Click");
+                Ui.Command(editor, "_cmdNew");
                 text.LoadFile(file);
                 text.MergeAll();
                 Assert.Equal("Dear Alice:|[tabela]|Apple|Pear|[/tabela]||Dear Bob:|[tabela]|Nut|[/tabela]|", text.Text.Replace("\n", "|"));
@@ -143,45 +136,45 @@ namespace Tests
                 text.Selection.Text = "before\n";
 
                 Ui.OnModal(Ui.Close(), Ui.Close(), Ui.Close());
-                Do(editor, "_cmdTableInsertColumnLeft_Click");
-                Do(editor, "_cmdTableDeleteRows_Click");
-                Do(editor, "_cmdProperties_Click");
+                Ui.Command(editor, "_cmdTableInsertColumnLeft");
+                Ui.Command(editor, "_cmdTableDeleteRows");
+                Ui.Command(editor, "_cmdProperties");
                 Assert.Equal(new[] { "W tym miejscu nie można dodać kolumny", "Wiersz(e) do usunięcia nie został(y) wybrany(e)", "Nie wybrano żadnej tabeli." },
                     Ui.Seen.Select(s => s.Split('|')[1]));
-                Do(editor, "_sptTxtControl_MouseDown", rightClickAt(0));
+                Ui.Raise(text, "OnMouseDown", rightClickAt(0));
                 Assert.False(tableCommandsShown());
                 text.Select(text.TextLength, 0);
 
                 Ui.OnModal(Ui.Close(DialogResult.OK));
-                Do(editor, "_cmdTableInsertTable_Click");
+                Ui.Command(editor, "_cmdTableInsertTable");
                 Assert.Equal("before\n[tabela]\n\t\n\t\n[/tabela]\n", text.Text);
                 text.Selection.Text = "a";
-                Do(editor, "_cmdTableInsertColumnRight_Click");
-                Do(editor, "_cmdTableSelectCell_Click");
+                Ui.Command(editor, "_cmdTableInsertColumnRight");
+                Ui.Command(editor, "_cmdTableSelectCell");
                 Assert.Equal("a", text.SelectedText);
-                Do(editor, "_cmdTableSelectRows_Click");
+                Ui.Command(editor, "_cmdTableSelectRows");
                 Assert.Equal("a\t\t", text.SelectedText);
                 Ui.OnModal(Ui.Close(DialogResult.OK));
-                Do(editor, "_cmdTableInsertRowBelowe_Click");
+                Ui.Command(editor, "_cmdTableInsertRowBelowe");
                 Assert.Equal("before\n[tabela]\na\t\t\n\t\t\n\t\t\n\t\t\n[/tabela]\n", text.Text);
-                Do(editor, "_cmdTableDeleteRows_Click");
+                Ui.Command(editor, "_cmdTableDeleteRows");
                 text.Select(text.Text.IndexOf("a\t") + 2, 0);
-                Do(editor, "_cmdTableDeleteColumn_Click");
+                Ui.Command(editor, "_cmdTableDeleteColumn");
                 Assert.Equal("before\n[tabela]\na\t\n\t\n\t\n[/tabela]\n", text.Text);
                 Ui.OnModal(f => { Assert.Equal(3, ((Table)All(f).OfType<PropertyGrid>().Single().SelectedObject).Rows.Count); Ui.Close()(f); });
-                Do(editor, "_cmdProperties_Click");
-                Do(editor, "_sptTxtControl_MouseDown", rightClickAt(text.Text.IndexOf("a\t")));
+                Ui.Command(editor, "_cmdProperties");
+                Ui.Raise(text, "OnMouseDown", rightClickAt(text.Text.IndexOf("a\t")));
                 Assert.True(tableCommandsShown());
 
                 Ui.OnModal(Ui.Close(DialogResult.OK), Ui.Close());
-                Do(editor, "_cmdTableInsertTable_Click");
+                Ui.Command(editor, "_cmdTableInsertTable");
                 Assert.EndsWith("W tym miejscu nie można wstawić tabeli", Ui.Seen.Last());
-                Do(editor, "_cmdTableSelectTable_Click");
+                Ui.Command(editor, "_cmdTableSelectTable");
                 Assert.Equal("[tabela]\na\t\n\t\n\t\n[/tabela]", text.SelectedText);
-                Do(editor, "_cmdTableDeleteTable_Click");
+                Ui.Command(editor, "_cmdTableDeleteTable");
                 Assert.Equal("before\n", text.Text);
                 Ui.OnModal(Ui.Close());
-                Do(editor, "_cmdTableSelectTable_Click");
+                Ui.Command(editor, "_cmdTableSelectTable");
                 Assert.EndsWith("Kursor powninien znajdować się wewnątrz tabeli do zaznaczenie", Ui.Seen.Last());
                 editor.FindForm().Close();
             });
@@ -195,7 +188,7 @@ namespace Tests
                 var editor = Editor();
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "body";
-                Do(editor, "_cmdHeader_Click");
+                Ui.Command(editor, "_cmdHeader");
                 text.Selection.Text = "Title";
                 Ui.OnModal(f =>
                 {
@@ -203,7 +196,7 @@ namespace Tests
                     All(f).OfType<RadioButton>().Single(r => r.Name == "_uiRomanRadioButton").Checked = true;
                     All(f).Single(c => c.Name == "_uiOkButton").GetType().GetMethod("PerformClick").Invoke(All(f).Single(c => c.Name == "_uiOkButton"), null);
                 });
-                Do(editor, "_cmdInsertPageNumber_Click");
+                Ui.Command(editor, "_cmdInsertPageNumber");
                 Assert.Equal("[naglowek]\nTitle\n[/naglowek]\nbody\n[stopka]\n[strona 1 CapitalRomanNumbers]\n[/stopka]", text.Text);
 
                 string file = TempFile(".rtf");
@@ -211,17 +204,17 @@ namespace Tests
                 string rtf = File.ReadAllText(file);
                 Assert.Contains(@"{\header \pard\itap0", rtf);
                 Assert.Contains(@"{\field{\*\fldinst PAGE \\* ROMAN}{\fldrslt I}}", rtf);
-                Do(editor, "_cmdNew_Click");
+                Ui.Command(editor, "_cmdNew");
                 text.LoadFile(file);
                 Assert.Equal("[naglowek]\nTitle\n[/naglowek]\nbody\n[stopka]\n[strona 1 CapitalRomanNumbers]\n[/stopka]", text.Text);
                 Assert.NotNull(text.HeadersAndFooters.GetItem(HeaderFooterType.Footer));
                 File.Delete(file);
 
-                Do(editor, "_cmdFooter_Click");
+                Ui.Command(editor, "_cmdFooter");
                 Assert.Equal(text.Text.IndexOf("\n[/stopka]"), text.SelectionStart);
                 text.PageSize = new PageSize(100, 100);
                 Ui.OnModal(Ui.Close(DialogResult.OK));
-                Do(editor, "_cmdPageSetup_Click");
+                Ui.Command(editor, "_cmdPageSetup");
                 Assert.True(text.PageSize.Height > 1000);
                 editor.FindForm().Close();
             });
@@ -236,20 +229,20 @@ namespace Tests
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "line";
                 Ui.OnModal(Grid<ParagraphFormat>(p => p.Alignment = TXTextControl.HorizontalAlignment.Center));
-                Do(editor, "_cmdParagraph_Click");
+                Ui.Command(editor, "_cmdParagraph");
                 Assert.Equal(System.Windows.Forms.HorizontalAlignment.Center, text.SelectionAlignment);
                 Ui.OnModal(Grid<ListFormat>(l => l.Type = ListType.Bulleted));
-                Do(editor, "_cmdNumericsAndBullets_Click");
+                Ui.Command(editor, "_cmdNumericsAndBullets");
                 Assert.Equal("\u2022\tline", text.Text);
                 Ui.OnModal(f => { All(f).OfType<TextBox>().Single().Text = "10; 20"; Click("OK")(f); });
-                Do(editor, "_cmdTabs_Click");
+                Ui.Command(editor, "_cmdTabs");
                 Assert.Contains(@"\tx567\tx1134 ", text.GetPages());
                 Ui.OnModal(f =>
                 {
                     Get(f, "_uiUpCheckBox").GetType().GetProperty("Checked").SetValue(Get(f, "_uiUpCheckBox"), true, null);
                     f.DialogResult = DialogResult.OK;
                 });
-                Do(editor, "_cmdBorder_Click");
+                Ui.Command(editor, "_cmdBorder");
                 Assert.Equal(Frame.Top, text.Selection.ParagraphFormat.Frame);
                 editor.FindForm().Close();
             });
@@ -265,7 +258,7 @@ namespace Tests
                 text.Selection.Text = "one two One";
                 text.Select(1, 0);
                 Ui.OnModal(f => { All(f).OfType<TextBox>().First().Text = "one"; Click("Znajdź następny")(f); f.Close(); });
-                Do(editor, "_cmdFind_Click");
+                Ui.Command(editor, "_cmdFind");
                 Assert.Equal(8, text.SelectionStart);
                 // The message box of "replace all" opens after the step, as a user's click would.
                 Ui.OnModal(f => f.BeginInvoke((Action)(() =>
@@ -276,7 +269,7 @@ namespace Tests
                     Click("Zamień wszystko")(f);
                     f.Close();
                 })), Ui.Close());
-                Do(editor, "_cmdReplace_Click");
+                Ui.Command(editor, "_cmdReplace");
                 Assert.Equal("1 two 1", text.Text);
                 Assert.EndsWith("Zamieniono wystąpień: 2.", Ui.Seen.Last());
 
@@ -289,7 +282,7 @@ namespace Tests
                     All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = picture;
                     Click("Open")(f);
                 });
-                Do(editor, "_cmdInsertPicture_Click");
+                Ui.Command(editor, "_cmdInsertPicture");
                 Assert.Equal("1 [obraz 1]two 1", text.Text);
                 string rtf = text.GetPages();
                 Assert.Contains(@"1 {\pict\pngblip\picw8\pich4", rtf);
@@ -319,12 +312,12 @@ namespace Tests
                 text.Selection.Text = "first page\fsecond page";
                 Assert.Equal(2, text.Pages);
                 Ui.OnModal(f => { Assert.IsType<PrintPreviewDialog>(f); Ui.Pump(500); f.Close(); });
-                Do(editor, "_cmdPrintingView_Click");
+                Ui.Command(editor, "_cmdPrintingView");
 
                 int jobs = PrintedJobs();
                 Ui.OnModal(Ui.Close(DialogResult.OK));
-                Do(editor, "_cmdPrint_Click");
-                Do(editor, "_cmdFastPrint_Click");
+                Ui.Command(editor, "_cmdPrint");
+                Ui.Command(editor, "_cmdFastPrint");
                 Assert.Equal(2, Ui.Seen.Count);
                 for (int i = 0; i < 100 && PrintedJobs() < jobs + 2; i++)
                     Ui.Pump(100);

@@ -35,19 +35,11 @@ namespace Tests
             return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        /// <summary>Runs an editor handler as its command or control does.</summary>
-        static void Do(SputnikTemplateEditor editor, string handler)
-        {
-            var m = editor.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance);
-            m.Invoke(editor, new object[] { editor, null });
-        }
-
-        /// <summary>Sets a toggle command's state, then runs its handler.</summary>
+        /// <summary>Clicks a toggle command's entry when its state is not the one wanted.</summary>
         static void Toggle(SputnikTemplateEditor editor, string command, bool on)
         {
-            var cmd = Get(editor, command);
-            cmd.GetType().GetProperty("IsChecked").SetValue(cmd, on, null);
-            Do(editor, command + "_Click");
+            if (editor.CommandManager.Commands[command].IsChecked != on)
+                Ui.Command(editor, command);
         }
 
         static DataSet Data(params string[] names)
@@ -87,10 +79,10 @@ namespace Tests
                 text.Selection.Text = "Dear , bye";
                 text.Select(5, 0);
                 tree.SelectedNode = tree.Nodes[1];
-                Do(editor, "_uiInsertButton_Click");
+                ((Button)Get(editor, "_uiInsertButton")).PerformClick();
                 text.Select(text.TextLength, 0);
                 tree.SelectedNode = tree.Nodes[0];
-                Do(editor, "_uiTree_DoubleClick");
+                Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal("Dear [#Name], bye[#Id]", text.Text);
                 Close(editor);
             });
@@ -166,7 +158,7 @@ namespace Tests
                 text.Select(0, 0);
                 text.Selection.Text = "Yes ";
                 Ui.OnModal(Ui.Close(DialogResult.Yes));
-                Do(editor, "_cmdNew_Click");
+                Ui.Command(editor, "_cmdNew");
                 Assert.Contains("Wpisane dane nie zostały zapisane", Ui.Seen[0]);
                 Assert.Equal("", text.Text);
                 text.LoadFile(Path.Combine(dir, "a.htm"));
@@ -174,7 +166,7 @@ namespace Tests
 
                 text.Select(4, 0);
                 Ui.OnModal(ChooseFile(Path.Combine(dir, "a.txt")));
-                Do(editor, "_cmdInsertFile_Click");
+                Ui.Command(editor, "_cmdInsertFile");
                 Assert.Equal("Yes Zażółć [#Name]\tokZażółć [#Name]\tok", text.Text.Replace("\n", ""));
                 Close(editor);
                 Directory.Delete(dir, true);
@@ -196,7 +188,7 @@ namespace Tests
                 Toggle(editor, "_cmdUnderline", true);
                 text.Selection.FontSize = 360;
                 text.Selection.ForeColor = System.Drawing.Color.Red;
-                Do(editor, "_cmdAlignCenter_Click");
+                Ui.Command(editor, "_cmdAlignCenter");
                 text.Select(20, 0);
                 Toggle(editor, "_cmdNumList", true);
 
@@ -214,13 +206,13 @@ namespace Tests
                 Assert.Equal("first [#name] line\nsecond", text.Text);
 
                 text.Select(0, 18);
-                Do(editor, "_cmdTextFormatUpper_Click");
+                Ui.Command(editor, "_cmdTextFormatUpper");
                 Assert.Equal("FIRST [#NAME] LINE\nsecond", text.Text);
                 text.Select(0, 18);
-                Do(editor, "_cmdTextFormatAsInSentence_Click");
+                Ui.Command(editor, "_cmdTextFormatAsInSentence");
                 Assert.Equal("FIRST [#Name] LINE\nsecond", text.Text);
                 text.Select(0, 18);
-                Do(editor, "_cmdTextFormatLower_Click");
+                Ui.Command(editor, "_cmdTextFormatLower");
                 Assert.Equal("first [#name] line\nsecond", text.Text);
                 Close(editor);
             });
@@ -235,19 +227,19 @@ namespace Tests
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "one two";
                 text.Select(0, 4);
-                Do(editor, "_cmdCut_Click");
+                Ui.Command(editor, "_cmdCut");
                 Assert.Equal("two", text.Text);
-                Do(editor, "_cmdUndo_Click");
+                Ui.Command(editor, "_cmdUndo");
                 Assert.Equal("one two", text.Text);
-                Do(editor, "_cmdRedo_Click");
+                Ui.Command(editor, "_cmdRedo");
                 Assert.Equal("two", text.Text);
                 text.Select(text.TextLength, 0);
-                Do(editor, "_cmdPaste_Click");
-                Do(editor, "_cmdInsertPageEnd_Click");
-                Do(editor, "_cmdInsertTodayDate_Click");
+                Ui.Command(editor, "_cmdPaste");
+                Ui.Command(editor, "_cmdInsertPageEnd");
+                Ui.Command(editor, "_cmdInsertTodayDate");
                 Assert.Equal("twoone \f" + DateTime.Now.ToShortDateString(), text.Text);
-                Do(editor, "_cmdSelectAll_Click");
-                Do(editor, "_cmdCopy_Click");
+                Ui.Command(editor, "_cmdSelectAll");
+                Ui.Command(editor, "_cmdCopy");
                 Assert.Equal(text.Text, Clipboard.GetText());
                 Assert.Contains(@"\page", text.GetPages());
                 Close(editor);
@@ -271,17 +263,17 @@ namespace Tests
                         ((NumericUpDown)Get(f, v.Key)).Value = v.Value;
                     ((Button)Get(f, "_uiOkButton")).PerformClick();
                 });
-                Do(editor, "_cmdPageCustomSize_Click");
+                Ui.Command(editor, "_cmdPageCustomSize");
                 text.SaveTemplateToFile(file, StreamType.RichTextFormat);
-                Do(editor, "_cmdNew_Click");
+                Ui.Command(editor, "_cmdNew");
                 Assert.Equal(826.8, text.PageSize.Width, 1);
                 text.LoadFile(file);
                 Assert.Equal(new[] { 591.0, 787, 39, 59, 79, 98 }, new[] { text.PageSize.Width, text.PageSize.Height,
                     text.PageMargins.Left, text.PageMargins.Top, text.PageMargins.Right, text.PageMargins.Bottom }.Select(v => Math.Round(v, 1)));
 
-                Do(editor, "_cmdNormalView_Click");
+                Ui.Command(editor, "_cmdNormalView");
                 Assert.Equal(0, text.RightMargin);
-                Do(editor, "_cmdPageArrangement_Click");
+                Ui.Command(editor, "_cmdPageArrangement");
                 Assert.InRange(text.RightMargin, 450, 458);
                 Close(editor);
                 File.Delete(file);

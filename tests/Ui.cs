@@ -74,6 +74,21 @@ namespace Tests
             item.PerformClick();
         }
 
+        /// <summary>Clicks the first shown menu or toolbar entry of the command with this key.</summary>
+        public static void Command(Control root, string key)
+        {
+            ToolStripItem item = Items(root).OrderBy(i => i is ToolStripMenuItem ? 0 : 1).FirstOrDefault(i =>
+                i.Available && i.Tag is Janus.Windows.UI.CommandBars.UICommand && ((Janus.Windows.UI.CommandBars.UICommand)i.Tag).Key == key);
+            if (item == null) throw new Exception("no entry " + key);
+            item.PerformClick();
+        }
+
+        /// <summary>Raises a control's event (OnDoubleClick, OnMouseDown ...) as the control itself does.</summary>
+        public static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         /// <summary>Every menu and toolbar entry under root, sub-menus included.</summary>
         public static IEnumerable<ToolStripItem> Items(Control root)
         {
