@@ -5,9 +5,10 @@ cd "$(dirname "$0")/.."
 bash example/printer.sh || exit 1
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -v q -nologo || exit 1
 dotnet build tests/Tests.csproj -c Release -v q -nologo || exit 1
+packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 rm -f tests/results.xml
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" \
-  mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+  mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
   tests/bin/Release/net48/Tests.dll -noshadow -xml tests/results.xml
 status=$?
 passed=$(grep -o '<assembly [^>]*' tests/results.xml 2>/dev/null | grep -o ' passed="[0-9]*"' | grep -o '[0-9]*')
