@@ -129,12 +129,24 @@ namespace Janus.Windows.GridEX
                 if (c.Element("FormatString") != null) column.DefaultCellStyle.Format = (string)c.Element("FormatString");
                 Columns.Add(column);
             }
-            XElement sortKey = root.Element("SortKeys") == null ? null : root.Element("SortKeys").Elements().FirstOrDefault();
-            if (sortKey != null)
+            // Grouping is shown plainly: the grouped column comes first and the rows are sorted by it.
+            List<string> sort = new List<string>();
+            foreach (string keys in new[] { "Groups", "SortKeys" })
             {
-                string member = (string)columns[(int)sortKey.Element("ColIndex")].Element("DataMember");
-                if (member != null && view.Table.Columns.Contains(member)) view.Sort = member;
+                XElement key = root.Element(keys) == null ? null : root.Element(keys).Elements().FirstOrDefault();
+                if (key == null) continue;
+                XElement c = columns[(int)key.Element("ColIndex")];
+                string member = (string)c.Element("DataMember");
+                if (member == null || !view.Table.Columns.Contains(member)) continue;
+                sort.Add(member);
+                if (keys == "Groups")
+                {
+                    DataGridViewColumn column = Columns[(string)c.Element("Key") ?? member];
+                    column.Visible = true;
+                    column.DisplayIndex = 0;
+                }
             }
+            view.Sort = string.Join(", ", sort);
         }
 
         // An edit in a cell reaches the DataRow when the grid loses focus (before OK reads RowState).
