@@ -16,21 +16,6 @@ namespace Tests
 {
     public class TextControlPart2Tests
     {
-        static SputnikTemplateEditor Editor()
-        {
-            var form = new Form { Width = 1000, Height = 700 };
-            var editor = new SputnikTemplateEditor { Dock = DockStyle.Fill };
-            form.Controls.Add(editor);
-            form.Show();
-            Ui.Pump();
-            return editor;
-        }
-
-        static object Get(object o, string field)
-        {
-            return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
@@ -75,10 +60,10 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 editor.SetDataSource(MasterDetail(), "Main");
-                var tree = (TreeView)Get(editor, "_uiTree");
+                var tree = (TreeView)TextControlTests.Get(editor, "_uiTree");
                 text.Selection.Text = "Dear [#Name]:\n";
                 var relation = tree.Nodes.Cast<TreeNode>().Single(n => n.Nodes.Count > 0);
                 tree.SelectedNode = relation;
@@ -104,7 +89,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 editor.SetDataSource(MasterDetail(), "Main");
                 string file = TempFile(".rtf");
@@ -127,9 +112,9 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
-                var menu = Get(editor, "_uiSputnikTXContextMenu");
+                var menu = TextControlTests.Get(editor, "_uiSputnikTXContextMenu");
                 var commands = menu.GetType().GetProperty("Commands").GetValue(menu, null);
                 Func<bool> tableCommandsShown = () => (bool)commands.GetType().GetMethod("Contains", new[] { typeof(string) }).Invoke(commands, new object[] { "_cmdTableDelete" });
                 Func<int, MouseEventArgs> rightClickAt = i => new MouseEventArgs(MouseButtons.Right, 1, text.GetPositionFromCharIndex(i).X + 1, text.GetPositionFromCharIndex(i).Y + 1, 0);
@@ -185,7 +170,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "body";
                 Ui.Command(editor, "_cmdHeader");
@@ -225,7 +210,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "line";
                 Ui.OnModal(Grid<ParagraphFormat>(p => p.Alignment = TXTextControl.HorizontalAlignment.Center));
@@ -239,7 +224,7 @@ namespace Tests
                 Assert.Contains(@"\tx567\tx1134 ", text.GetPages());
                 Ui.OnModal(f =>
                 {
-                    Get(f, "_uiUpCheckBox").GetType().GetProperty("Checked").SetValue(Get(f, "_uiUpCheckBox"), true, null);
+                    TextControlTests.Get(f, "_uiUpCheckBox").GetType().GetProperty("Checked").SetValue(TextControlTests.Get(f, "_uiUpCheckBox"), true, null);
                     f.DialogResult = DialogResult.OK;
                 });
                 Ui.Command(editor, "_cmdBorder");
@@ -253,7 +238,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "one two One";
                 text.Select(1, 0);
@@ -307,7 +292,7 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var editor = Editor();
+                var editor = TextControlTests.Editor();
                 var text = editor.SptTxtControlEngine;
                 text.Selection.Text = "first page\fsecond page";
                 Assert.Equal(2, text.Pages);

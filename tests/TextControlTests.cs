@@ -15,7 +15,7 @@ namespace Tests
 {
     public class TextControlTests
     {
-        static SputnikTemplateEditor Editor()
+        internal static SputnikTemplateEditor Editor()
         {
             var form = new Form { Width = 1000, Height = 700 };
             var editor = new SputnikTemplateEditor { Dock = DockStyle.Fill };
@@ -30,7 +30,7 @@ namespace Tests
             editor.FindForm().Close();
         }
 
-        static object Get(object o, string field)
+        internal static object Get(object o, string field)
         {
             return o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
