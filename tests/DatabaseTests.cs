@@ -44,7 +44,7 @@ namespace Tests
                     d.UiGroupComboBox.SelectedIndex = d.UiGroupComboBox.FindStringExact("Umowy");
                     d.UiOkButton.PerformClick();
                 }), Ui.Close());
-                Click(editor, "_cmdSaveToDB");
+                Ui.Command(editor, "_cmdSaveToDB");
 
                 Assert.Contains("Musisz wybrać jakąś grupę", Ui.Seen[1]);
                 DataRow row = Template(editor.SptTxtControlEngine.CurrentDocumentId);
@@ -67,7 +67,7 @@ namespace Tests
                 Guid other = Guid.NewGuid();
                 Query("INSERT INTO Template (tem_Id, tem_grpID, tem_Name, tem_Default) VALUES (@p0, @p1, N'Inna oferta', 1)", other, GroupId("Listy"));
                 editor.SptTxtControlEngine.Text = "Wersja druga";
-                Click(editor, "_cmdSave2");
+                Ui.Command(editor, "_cmdSave2");
 
                 Assert.Empty(Ui.Seen);
                 Assert.Equal(id, editor.SptTxtControlEngine.CurrentDocumentId);
@@ -117,7 +117,7 @@ namespace Tests
                     Select(d.UiGrid, id);
                     d.UiOkButton.PerformClick();
                 }), Ui.Close());
-                Click(editor, "_cmdOpenFromDB");
+                Ui.Command(editor, "_cmdOpenFromDB");
 
                 Assert.Equal("Listy", group);
                 Assert.Contains("Musisz zaznaczyć jakiś element", Ui.Seen[1]);
@@ -133,10 +133,10 @@ namespace Tests
             Host(editor =>
             {
                 Ui.OnModal(Ui.Close(DialogResult.Cancel), Ui.Close(DialogResult.Cancel));
-                Click(editor, "_cmdOpen2");
+                Ui.Command(editor, "_cmdOpen2");
                 Assert.StartsWith("Zarządzanie szablonami|", Ui.Seen[0]);
                 editor.UsingDataBaseCommands = false;
-                Click(editor, "_cmdOpen2");
+                Ui.Command(editor, "_cmdOpen2");
                 Assert.DoesNotContain("Zarządzanie szablonami", Ui.Seen[1]);
             });
         }
@@ -164,7 +164,7 @@ namespace Tests
                     f.Controls.OfType<EditBox>().Single().Text = "Aneks nr 1";
                     f.Controls.OfType<Button>().Single(b => b.Text == "&Ok").PerformClick();
                 }), Ui.Close(DialogResult.Yes));
-                Click(editor, "_cmdManageTemplates");
+                Ui.Command(editor, "_cmdManageTemplates");
 
                 Assert.Contains("Czy na pewno chcesz usunąć?", Ui.Seen[2]);
                 Assert.Equal("Aneks nr 1|False", Template(renamed)["tem_Name"] + "|" + Template(renamed)["tem_Default"]);
@@ -184,7 +184,7 @@ namespace Tests
             {
                 editor.SptTxtControlEngine.ConnectionString = "Data Source=127.0.0.1," + port + ";Initial Catalog=templates;User Id=sa;Password=test;Connect Timeout=2";
                 Ui.OnModal(Ui.Close(), Ui.Close(DialogResult.Cancel));
-                Click(editor, "_cmdManageTemplates");
+                Ui.Command(editor, "_cmdManageTemplates");
 
                 Assert.Contains("Wystąpił prolem podczas łączenia się z bazą danych", Ui.Seen[0]);
             });
@@ -228,33 +228,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Runs the command as a click on its menu entry or toolbar button.</summary>
-        static void Click(Control root, string key)
-        {
-            ToolStripItem item = Items(root).First(i => i.Tag is UICommand && ((UICommand)i.Tag).Key == key
-                && (i is ToolStripSplitButton || !(i is ToolStripDropDownItem && ((ToolStripDropDownItem)i).HasDropDownItems)));
-            if (item is ToolStripSplitButton) ((ToolStripSplitButton)item).PerformButtonClick();
-            else item.PerformClick();
-        }
-
-        static IEnumerable<ToolStripItem> Items(Control control)
-        {
-            var strip = control as ToolStrip;
-            var own = strip == null ? Enumerable.Empty<ToolStripItem>() : Items(strip.Items);
-            return own.Concat(control.Controls.Cast<Control>().SelectMany(Items));
-        }
-
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                var dropDown = item as ToolStripDropDownItem;
-                if (dropDown != null)
-                    foreach (var child in Items(dropDown.DropDownItems)) yield return child;
-            }
-        }
-
         /// <summary>Fills the save dialog (name, description, group, default) and clicks OK.</summary>
         static void SaveThroughDialog(SputnikTemplateEditor editor, string key, string name, string group, bool isDefault)
         {
@@ -267,7 +240,7 @@ namespace Tests
                 d.UiDefaultCheckBox.Checked = isDefault;
                 d.UiOkButton.PerformClick();
             }));
-            Click(editor, key);
+            Ui.Command(editor, key);
         }
 
         /// <summary>Runs the action after the dialog's step returns, so a window it opens is answered by the

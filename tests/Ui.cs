@@ -74,13 +74,16 @@ namespace Tests
             item.PerformClick();
         }
 
-        /// <summary>Clicks the first shown menu or toolbar entry of the command with this key.</summary>
+        /// <summary>Clicks the first shown menu entry or toolbar button of the command with this key
+        /// (a split button's own part, never a sub-menu's parent).</summary>
         public static void Command(Control root, string key)
         {
             ToolStripItem item = Items(root).OrderBy(i => i is ToolStripMenuItem ? 0 : 1).FirstOrDefault(i =>
-                i.Available && i.Tag is Janus.Windows.UI.CommandBars.UICommand && ((Janus.Windows.UI.CommandBars.UICommand)i.Tag).Key == key);
+                i.Available && i.Tag is Janus.Windows.UI.CommandBars.UICommand && ((Janus.Windows.UI.CommandBars.UICommand)i.Tag).Key == key
+                && (i is ToolStripSplitButton || !(i is ToolStripDropDownItem && ((ToolStripDropDownItem)i).HasDropDownItems)));
             if (item == null) throw new Exception("no entry " + key);
-            item.PerformClick();
+            if (item is ToolStripSplitButton) ((ToolStripSplitButton)item).PerformButtonClick();
+            else item.PerformClick();
         }
 
         /// <summary>Raises a control's event (OnDoubleClick, OnMouseDown ...) as the control itself does.</summary>
