@@ -695,7 +695,10 @@ namespace PritaTec
                 string replacedItem = "";
                 string updatedPart = "";
                 int i = 0;
-                for (i = 0; i < itemsTable.Table.Rows.Count - 1; i++)
+                // The closing copy is the parent's last own detail row.
+                int last = itemsTable.Table.Rows.Count - 1;
+                while (last > 0 && parentRow[itemsTable.ParentColumn].ToString() != itemsTable.Table.Rows[last][itemsTable.ChildColumn].ToString()) last--;
+                for (i = 0; i < last; i++)
                 {
                     DataRow row = itemsTable.Table.Rows[i];
                     // Parent and child key values are compared as strings, so only detail rows

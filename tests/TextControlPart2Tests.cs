@@ -32,7 +32,7 @@ namespace Tests
             return f => { edit((T)All(f).OfType<PropertyGrid>().Single().SelectedObject); Click("OK")(f); };
         }
 
-        static DataSet MasterDetail()
+        internal static DataSet MasterDetail()
         {
             var ds = new DataSet();
             var main = ds.Tables.Add("Main");

@@ -120,12 +120,18 @@ namespace Tests
                 text.UnMerge();
                 text.ResetTemplates();
 
-                // The older merge writes one whole document per row.
-                editor.SetDataSource(Data("Alice", "Bob"), "Main");
+                // The older merge writes one whole document per row, each table with its own rows.
+                editor.SetDataSource(TextControlPart2Tests.MasterDetail(), "Main");
+                var tree = (TreeView)Get(editor, "_uiTree");
+                text.Select(text.TextLength, 0);
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Nodes.Count > 0);
+                Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
+                tree.SelectedNode = tree.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "[#1# Item]");
+                Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
 #pragma warning disable 618
                 text.MergeAllDataFieldsShit();
 #pragma warning restore 618
-                Assert.Equal("Dear Alice \nbye\nDear Bob \nbye", text.Text);
+                Assert.Equal("Dear Alice |bye|[tabela]|Apple|Pear|[/tabela]||Dear Bob |bye|[tabela]|Nut|[/tabela]|", text.Text.Replace("\n", "|"));
                 Close(editor);
             });
         }
