@@ -95,12 +95,13 @@ namespace TXTextControl
                 Clipboard.SetDataObject(SelectionData(), true);
         }
 
-        /// <summary>RichTextBox's Cut removes the text so that Undo brings it back.</summary>
+        /// <summary>Cut is a step that Undo takes back.</summary>
         public new void Cut()
         {
             if (ReadOnly || SelectionLength == 0)
                 return;
             DataObject data = SelectionData();
+            Step();
             base.Cut();
             Clipboard.SetDataObject(data, true);
         }

@@ -50,6 +50,7 @@ namespace TXTextControl
                     string[] parts = positions.Text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                     stops = Array.ConvertAll(parts, p => (int)Math.Round(double.Parse(p.Trim(), CultureInfo.CurrentCulture) * 56.7));
                     Array.Sort(stops);
+                    Step();
                     for (int paragraph = first; paragraph <= last; paragraph++)
                         TabStops[paragraph] = stops;
                 }

@@ -154,27 +154,27 @@ namespace TXTextControl
         public Frame Frame
         {
             get { return _owner.CurrentFrame.Frame; }
-            set { _owner.CurrentFrame.Frame = value; }
+            set { _owner.Step(); _owner.CurrentFrame.Frame = value; }
         }
 
         public FrameStyle FrameStyle
         {
             get { return _owner.CurrentFrame.Style; }
-            set { _owner.CurrentFrame.Style = value; }
+            set { _owner.Step(); _owner.CurrentFrame.Style = value; }
         }
 
         /// <summary>In twips.</summary>
         public int FrameDistance
         {
             get { return _owner.CurrentFrame.Distance; }
-            set { _owner.CurrentFrame.Distance = value; }
+            set { _owner.Step(); _owner.CurrentFrame.Distance = value; }
         }
 
         /// <summary>In twips.</summary>
         public int FrameLineWidth
         {
             get { return _owner.CurrentFrame.LineWidth; }
-            set { _owner.CurrentFrame.LineWidth = value; }
+            set { _owner.Step(); _owner.CurrentFrame.LineWidth = value; }
         }
     }
 

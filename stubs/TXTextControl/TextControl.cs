@@ -1,5 +1,6 @@
 // Stand-in for TX Text Control in this project: the text control, a RichTextBox with the TX
-// members the editor calls (selection object, caret events, page settings, save and load).
+// members the editor calls (selection object, caret events, page settings, save and load, undo
+// and redo).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -18,6 +19,8 @@ namespace TXTextControl
         private StatusBar _statusBar;
         internal int Quiet;
         private bool _positionPending;
+        private readonly Stack<Snapshot> _undo = new Stack<Snapshot>(), _redo = new Stack<Snapshot>();
+        private bool _typing, _stepTaken, _restoring;
 
         /// <summary>Borders of paragraphs, by paragraph number.</summary>
         internal Dictionary<int, ParagraphFrame> Frames = new Dictionary<int, ParagraphFrame>();
@@ -102,6 +105,14 @@ namespace TXTextControl
             Frames.Clear();
         }
 
+        /// <summary>A new or loaded document has nothing to undo.</summary>
+        private new void ClearUndo()
+        {
+            base.ClearUndo();
+            _undo.Clear();
+            _redo.Clear();
+        }
+
         public void ResetPageSize()
         {
             PageSize = new PageSize();
@@ -124,8 +135,124 @@ namespace TXTextControl
             if (_insertionMode == InsertionMode.OverType && !char.IsControl(e.KeyChar)
                 && SelectionLength == 0 && SelectionStart < TextLength && Text[SelectionStart] != '\n')
                 SelectionLength = 1;
+            if (!char.IsControl(e.KeyChar) || "\r\b\t".IndexOf(e.KeyChar) >= 0)
+                Typed(e.KeyChar == '\r');
             base.OnKeyPress(e);
         }
+
+        /// <summary>Delete goes on a run of typing; moving the caret ends it.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode >= Keys.PageUp && e.KeyCode <= Keys.Down)
+                _typing = false;
+            else if (e.KeyCode == Keys.Delete)
+                Typed(false);
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>A key that changes the text: the first of a run of typing takes a step, and Enter
+        /// starts a new run.</summary>
+        private void Typed(bool newRun)
+        {
+            if (ReadOnly)
+                return;
+            if (!_typing || newRun)
+                Step();
+            _typing = true;
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            _typing = false;
+            base.OnMouseDown(e);
+        }
+
+        public override string SelectedText
+        {
+            get { return base.SelectedText; }
+            set { Step(); base.SelectedText = value; }
+        }
+
+        #region undo and redo
+
+        /// <summary>Keeps the document as it is before a change, for Undo. The changes made in one go
+        /// (one command, key or dialog) make one step; typing makes one step until Enter is pressed,
+        /// the caret is moved or another step is taken.</summary>
+        internal void Step()
+        {
+            if (_restoring || _stepTaken)
+                return;
+            _undo.Push(new Snapshot(this));
+            _redo.Clear();
+            _typing = false;
+            if (IsHandleCreated)
+            {
+                _stepTaken = true;
+                BeginInvoke((MethodInvoker)delegate { _stepTaken = false; });
+            }
+        }
+
+        /// <summary>Takes back the last step.</summary>
+        public new void Undo()
+        {
+            Restore(_undo, _redo);
+        }
+
+        /// <summary>Brings back the last step taken back.</summary>
+        public new void Redo()
+        {
+            Restore(_redo, _undo);
+        }
+
+        private void Restore(Stack<Snapshot> from, Stack<Snapshot> to)
+        {
+            if (from.Count == 0)
+                return;
+            to.Push(new Snapshot(this));
+            _restoring = true;
+            try
+            {
+                from.Pop().Restore(this);
+            }
+            finally
+            {
+                _restoring = false;
+                _typing = false;
+            }
+        }
+
+        /// <summary>The document at one time: its RTF (which holds the tables, headers and footers as
+        /// marker text, and the borders), the tab stops and the selection.</summary>
+        private class Snapshot
+        {
+            private readonly string _rtf;
+            private readonly Dictionary<int, int[]> _tabStops;
+            private readonly int _start, _length;
+
+            public Snapshot(TextControl control)
+            {
+                _rtf = RtfWriter.Write(control, control._pageSize, control._pageMargins);
+                _tabStops = new Dictionary<int, int[]>(control.TabStops);
+                _start = control.SelectionStart;
+                _length = control.SelectionLength;
+            }
+
+            public void Restore(TextControl control)
+            {
+                RtfReader reader = new RtfReader(_rtf);
+                reader.Read();
+                control.Select(0, 0);
+                control.Clear();
+                control.Frames.Clear();
+                control.Insert(reader);
+                control.TabStops.Clear();
+                foreach (KeyValuePair<int, int[]> stops in _tabStops)
+                    control.TabStops.Add(stops.Key, stops.Value);
+                control.Select(_start, _length);
+            }
+        }
+
+        #endregion
 
         public EditMode EditMode
         {
@@ -203,6 +330,7 @@ namespace TXTextControl
         private void EachRun(Func<Font, Font> change)
         {
             int start = SelectionStart, length = SelectionLength;
+            Step();
             if (length == 0)
             {
                 SelectionFont = change(SelectionFontOrDefault);
@@ -239,6 +367,7 @@ namespace TXTextControl
         internal void SetSelectionColor(Color color, bool back)
         {
             int start = SelectionStart, length = SelectionLength;
+            Step();
             Quiet++;
             try
             {
@@ -313,6 +442,7 @@ namespace TXTextControl
             }
             set
             {
+                Step();
                 switch (value)
                 {
                     case HorizontalAlignment.Center: SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Center; break;
