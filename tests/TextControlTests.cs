@@ -187,7 +187,12 @@ namespace Tests
                 Toggle(editor, "_cmdItalic", true);
                 Toggle(editor, "_cmdUnderline", true);
                 text.Selection.FontSize = 360;
-                text.Selection.ForeColor = System.Drawing.Color.Red;
+                var colors = (ColorDialog)Get(editor, "_uiColorDialog");
+                Ui.OnModal(f => { colors.Color = System.Drawing.Color.Green; Ui.Close()(f); }, f => { colors.Color = System.Drawing.Color.Gold; Ui.Close()(f); });
+                Ui.Command(editor, "_cmdTextColor");
+                Ui.Pump(); // the dialog's one form is shown again: let the helper see it closed first
+                Ui.Command(editor, "_cmdBacgroundColorFromMenu");
+                Assert.Equal(System.Drawing.Color.Gold.ToArgb(), text.Selection.TextBackColor.ToArgb());
                 Ui.Command(editor, "_cmdAlignCenter");
                 text.Select(20, 0);
                 Toggle(editor, "_cmdNumList", true);
@@ -198,7 +203,7 @@ namespace Tests
                 Assert.True(text.Selection.Bold && text.Selection.Italic);
                 Assert.Equal(FontUnderlineStyle.Single, text.Selection.Underline);
                 Assert.Equal(360, text.Selection.FontSize);
-                Assert.Equal(System.Drawing.Color.Red.ToArgb(), text.Selection.ForeColor.ToArgb());
+                Assert.Equal(System.Drawing.Color.Green.ToArgb(), text.Selection.ForeColor.ToArgb());
                 Assert.Equal(TXTextControl.HorizontalAlignment.Center, text.Selection.ParagraphFormat.Alignment);
                 text.Select(text.TextLength, 0);
                 Assert.Equal(ListType.Numbered, text.Selection.ListFormat.Type);

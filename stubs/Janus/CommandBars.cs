@@ -124,6 +124,7 @@ namespace Janus.Windows.UI.CommandBars
             {
                 if (_comboBox != null) return _comboBox.SelectedValue;
                 if (_fontPicker != null) return _fontPicker.SelectedValue;
+                if (_colorPicker != null) return _colorPicker.SelectedColor;
                 return _controlValue;
             }
             set
@@ -131,6 +132,7 @@ namespace Janus.Windows.UI.CommandBars
                 _controlValue = value;
                 if (_comboBox != null) _comboBox.SelectedValue = value;
                 else if (_fontPicker != null) _fontPicker.SelectedValue = value;
+                else if (_colorPicker != null) _colorPicker.SelectedColor = (Color)value;
                 Changed();
             }
         }

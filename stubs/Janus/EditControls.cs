@@ -193,7 +193,8 @@ namespace Janus.Windows.EditControls
         }
     }
 
-    // A colour palette with an "automatic" and a "more colours" button; a pick sets the owning command's value.
+    // A colour palette with an "automatic" and a "more colours" button; a pick sets the owning command's value,
+    // which sets the picker's colour.
     public class UIColorPicker : Control
     {
         private static readonly Color[] Palette =
@@ -206,10 +207,12 @@ namespace Janus.Windows.EditControls
         };
         private readonly UICommand _command;
         private readonly Button _automaticButton, _moreColorsButton;
+        private Color _selectedColor;
 
         internal UIColorPicker(UICommand command)
         {
             _command = command;
+            if (command.ControlValue is Color) _selectedColor = (Color)command.ControlValue;
             Size = new Size(8 * 20 + 4, 5 * 20 + 56);
             _automaticButton = new Button { Bounds = new Rectangle(2, 2, Width - 4, 24) };
             _automaticButton.Click += delegate { Pick(Color.Empty); };
@@ -235,11 +238,21 @@ namespace Janus.Windows.EditControls
         public string AutomaticButtonText { get { return _automaticButton.Text; } set { _automaticButton.Text = value; } }
         public string MoreColorsButtonText { get { return _moreColorsButton.Text; } set { _moreColorsButton.Text = value; } }
 
+        // Setting the colour raises SelectedColorChanged.
+        internal Color SelectedColor
+        {
+            get { return _selectedColor; }
+            set
+            {
+                _selectedColor = value;
+                if (SelectedColorChanged != null) SelectedColorChanged(this, EventArgs.Empty);
+            }
+        }
+
         private void Pick(Color color)
         {
             CloseDropDown();
             _command.ControlValue = color;
-            if (SelectedColorChanged != null) SelectedColorChanged(this, EventArgs.Empty);
         }
 
         private void CloseDropDown()
