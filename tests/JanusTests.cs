@@ -126,8 +126,9 @@ namespace Tests
             Ui.Run(() =>
             {
                 SputnikTemplateEditor editor;
-                using (Host(out editor))
+                using (Form form = Host(out editor))
                 {
+                    form.Width = 1200; // the bar keeps one row, so only the shown button calls for a new layout
                     editor.ShowAddRemoveButtons = true;
                     ToolStrip bar = Strip(editor, "_uiBasicCommandBar");
                     ToolStripItem insertTable = bar.Items.Cast<ToolStripItem>().Single(i => i.Text == "Wstaw tabelę");
@@ -140,6 +141,7 @@ namespace Tests
                     entry.PerformClick();
                     addRemove.HideDropDown();
                     Assert.True(insertTable.Available);
+                    Assert.True(insertTable.Bounds.X > 0);
 
                     Ui.OnModal(Ui.Close(DialogResult.Cancel));
                     insertTable.PerformClick();

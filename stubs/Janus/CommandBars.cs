@@ -558,7 +558,8 @@ namespace Janus.Windows.UI.CommandBars
         {
             UICommand entry = (UICommand)item.Tag;
             UICommand master = entry.Master;
-            item.Available = entry.IsShown;
+            // Visible, not Available: Mono's Available lays the strip out again only for an item it has placed.
+            item.Visible = entry.IsShown;
             if (entry.CommandType == CommandType.Separator) return;
             item.Enabled = entry.IsEnabled;
             if (!(item is ToolStripControlHost)) item.Text = entry.DisplayText;
