@@ -142,6 +142,7 @@ namespace Tests
                     addRemove.HideDropDown();
                     Assert.True(insertTable.Available);
                     Assert.True(insertTable.Bounds.X > 0);
+                    Assert.DoesNotContain(Strip(editor, "_uiTextButtonsCommandBar").Items.OfType<ToolStripControlHost>(), h => h.Control.Text.Contains("Wybierz"));
 
                     Ui.OnModal(Ui.Close(DialogResult.Cancel));
                     insertTable.PerformClick();

@@ -484,7 +484,6 @@ namespace Janus.Windows.UI.CommandBars
                     break;
             }
             item.Tag = entry;
-            item.Text = entry.DisplayText;
             item.ToolTipText = entry.ToolTipText ?? master.ToolTipText ?? entry.DisplayText.Replace("&", "");
             Image image = entry.DisplayImage;
             if (image != null && !(item is ToolStripControlHost))
