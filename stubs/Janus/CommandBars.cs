@@ -465,10 +465,10 @@ namespace Janus.Windows.UI.CommandBars
             switch (master.CommandType)
             {
                 case CommandType.ComboBox:
-                    item = new ToolStripControlHost(master.GetUIComboBox());
+                    item = Host(master.GetUIComboBox());
                     break;
                 case CommandType.DropDownList:
-                    item = new ToolStripControlHost(master.GetUIFontPicker());
+                    item = Host(master.GetUIFontPicker());
                     break;
                 case CommandType.ColorPopup:
                     item = ColorButton(entry, master);
@@ -530,9 +530,18 @@ namespace Janus.Windows.UI.CommandBars
         {
             ToolStripSplitButton item = new ToolStripSplitButton();
             item.DropDown = new ToolStripDropDown();
-            item.DropDown.Items.Add(new ToolStripControlHost(master.GetUIColorPicker()));
+            item.DropDown.Items.Add(Host(master.GetUIColorPicker()));
             item.ButtonClick += delegate { entry.Execute(); };
             return item;
+        }
+
+        // A host for a command's box or picker. Mono's host disposes its control even from its finalizer, and
+        // hosts are dropped undisposed (a rebuild hosts the same control anew), so no host is ever finalized.
+        private static ToolStripControlHost Host(Control control)
+        {
+            ToolStripControlHost host = new ToolStripControlHost(control);
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         internal static void Refresh(ToolStripItemCollection items)
