@@ -124,6 +124,7 @@ namespace Janus.Windows.UI.CommandBars
             {
                 if (_comboBox != null) return _comboBox.SelectedValue;
                 if (_fontPicker != null) return _fontPicker.SelectedValue;
+                if (_colorPicker != null) return _colorPicker.SelectedColor;
                 return _controlValue;
             }
             set
@@ -131,6 +132,7 @@ namespace Janus.Windows.UI.CommandBars
                 _controlValue = value;
                 if (_comboBox != null) _comboBox.SelectedValue = value;
                 else if (_fontPicker != null) _fontPicker.SelectedValue = value;
+                else if (_colorPicker != null) _colorPicker.SelectedColor = (Color)value;
                 Changed();
             }
         }
@@ -463,10 +465,10 @@ namespace Janus.Windows.UI.CommandBars
             switch (master.CommandType)
             {
                 case CommandType.ComboBox:
-                    item = new ToolStripControlHost(master.GetUIComboBox());
+                    item = Host(master.GetUIComboBox());
                     break;
                 case CommandType.DropDownList:
-                    item = new ToolStripControlHost(master.GetUIFontPicker());
+                    item = Host(master.GetUIFontPicker());
                     break;
                 case CommandType.ColorPopup:
                     item = ColorButton(entry, master);
@@ -482,7 +484,6 @@ namespace Janus.Windows.UI.CommandBars
                     break;
             }
             item.Tag = entry;
-            item.Text = entry.DisplayText;
             item.ToolTipText = entry.ToolTipText ?? master.ToolTipText ?? entry.DisplayText.Replace("&", "");
             Image image = entry.DisplayImage;
             if (image != null && !(item is ToolStripControlHost))
@@ -529,9 +530,18 @@ namespace Janus.Windows.UI.CommandBars
         {
             ToolStripSplitButton item = new ToolStripSplitButton();
             item.DropDown = new ToolStripDropDown();
-            item.DropDown.Items.Add(new ToolStripControlHost(master.GetUIColorPicker()));
+            item.DropDown.Items.Add(Host(master.GetUIColorPicker()));
             item.ButtonClick += delegate { entry.Execute(); };
             return item;
+        }
+
+        // A host for a command's box or picker. Mono's host disposes its control even from its finalizer, and
+        // hosts are dropped undisposed (a rebuild hosts the same control anew), so no host is ever finalized.
+        private static ToolStripControlHost Host(Control control)
+        {
+            ToolStripControlHost host = new ToolStripControlHost(control);
+            GC.SuppressFinalize(host);
+            return host;
         }
 
         internal static void Refresh(ToolStripItemCollection items)
@@ -556,7 +566,8 @@ namespace Janus.Windows.UI.CommandBars
         {
             UICommand entry = (UICommand)item.Tag;
             UICommand master = entry.Master;
-            item.Available = entry.IsShown;
+            // Visible, not Available: Mono's Available lays the strip out again only for an item it has placed.
+            item.Visible = entry.IsShown;
             if (entry.CommandType == CommandType.Separator) return;
             item.Enabled = entry.IsEnabled;
             if (!(item is ToolStripControlHost)) item.Text = entry.DisplayText;
