@@ -219,8 +219,16 @@ namespace Tests
                 Ui.OnModal(Grid<ListFormat>(l => l.Type = ListType.Bulleted));
                 Ui.Command(editor, "_cmdNumericsAndBullets");
                 Assert.Equal("\u2022\tline", text.Text);
-                Ui.OnModal(f => { All(f).OfType<TextBox>().Single().Text = "10; 20"; Click("OK")(f); });
+                Ui.OnModal(f =>
+                {
+                    var box = All(f).OfType<TextBox>().Single();
+                    box.Text = "abc";
+                    Click("OK")(f);
+                    box.Text = "10; 20";
+                    Click("OK")(f);
+                }, Ui.Close());
                 Ui.Command(editor, "_cmdTabs");
+                Assert.Equal("Tabulatory|Musisz podać liczbę.", Ui.Seen.Last());
                 Assert.Contains(@"\tx567\tx1134 ", text.GetPages());
                 Ui.OnModal(f =>
                 {

@@ -44,11 +44,24 @@ namespace TXTextControl
                 positions.Text = string.Join("; ", Array.ConvertAll(stops ?? new int[0], t => (t / 56.7).ToString("0.#", CultureInfo.CurrentCulture)));
                 form.Controls.Add(new Label { Text = "Pozycje tabulatorów (mm):", Location = new Point(12, 10), AutoSize = true });
                 form.Controls.Add(positions);
+                form.FormClosing += (sender, e) =>
+                {
+                    if (form.DialogResult != DialogResult.OK)
+                        return;
+                    string[] parts = positions.Text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                    try
+                    {
+                        stops = Array.ConvertAll(parts, p => (int)Math.Round(double.Parse(p.Trim(), CultureInfo.CurrentCulture) * 56.7));
+                    }
+                    catch (FormatException)
+                    {
+                        MessageBox.Show(form, "Musisz podać liczbę.", form.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        e.Cancel = true;
+                    }
+                };
                 DialogResult result = form.ShowDialog(FindForm());
                 if (result == DialogResult.OK)
                 {
-                    string[] parts = positions.Text.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-                    stops = Array.ConvertAll(parts, p => (int)Math.Round(double.Parse(p.Trim(), CultureInfo.CurrentCulture) * 56.7));
                     Array.Sort(stops);
                     for (int paragraph = first; paragraph <= last; paragraph++)
                         TabStops[paragraph] = stops;
