@@ -24,7 +24,7 @@ namespace TXTextControl
         /// <summary>Prints the pages, or the range the printer settings ask for.</summary>
         public void Print(PrintDocument document)
         {
-            PrintPageEventHandler handler = Printer(document);
+            PrintPageEventHandler handler = Printer(document, false);
             document.PrintPage += handler;
             try
             {
@@ -47,13 +47,15 @@ namespace TXTextControl
                     ? new PaperSize("TX", (int)_pageSize.Height, (int)_pageSize.Width)
                     : new PaperSize("TX", (int)_pageSize.Width, (int)_pageSize.Height);
                 document.DefaultPageSettings.Landscape = landscape;
-                document.PrintPage += Printer(document);
+                document.PrintPage += Printer(document, true);
                 dialog.Document = document;
                 dialog.ShowDialog(FindForm());
             }
         }
 
-        private PrintPageEventHandler Printer(PrintDocument document)
+        /// <summary>The caller tells a preview: Mono's preview dialog wraps its PreviewPrintController
+        /// in a PrintControllerWithStatusDialog, so the document's controller cannot.</summary>
+        private PrintPageEventHandler Printer(PrintDocument document, bool preview)
         {
             PageLayout layout = null;
             int page = 0, last = 0;
@@ -62,7 +64,7 @@ namespace TXTextControl
                 if (layout == null)
                 {
                     layout = new PageLayout(this);
-                    if (Type.GetType("Mono.Runtime") != null && !(document.PrintController is PreviewPrintController))
+                    if (Type.GetType("Mono.Runtime") != null && !preview)
                         layout.TextScale = 0.72f;
                     PrinterSettings settings = document.PrinterSettings;
                     bool some = settings.PrintRange == PrintRange.SomePages;
