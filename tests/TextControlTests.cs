@@ -191,6 +191,7 @@ namespace Tests
                 Ui.Command(editor, "_cmdAlignCenter");
                 text.Select(20, 0);
                 Toggle(editor, "_cmdNumList", true);
+                Ui.Command(editor, "_cmdAlignJustify");
 
                 string rtf = text.GetPages();
                 text.SetPages(ref rtf);
@@ -202,6 +203,7 @@ namespace Tests
                 Assert.Equal(TXTextControl.HorizontalAlignment.Center, text.Selection.ParagraphFormat.Alignment);
                 text.Select(text.TextLength, 0);
                 Assert.Equal(ListType.Numbered, text.Selection.ListFormat.Type);
+                Assert.Equal(TXTextControl.HorizontalAlignment.Justify, text.Selection.ParagraphFormat.Alignment);
                 Toggle(editor, "_cmdNumList", false);
                 Assert.Equal("first [#name] line\nsecond", text.Text);
 

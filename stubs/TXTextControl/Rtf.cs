@@ -40,6 +40,7 @@ namespace TXTextControl
                     {
                         case HorizontalAlignment.Center: body.Append(@"\qc"); break;
                         case HorizontalAlignment.Right: body.Append(@"\qr"); break;
+                        case HorizontalAlignment.Justify: body.Append(@"\qj"); break;
                     }
                     ParagraphFrame frame;
                     if (control.Frames.TryGetValue(firstParagraph + p, out frame) && frame.Frame != Frame.None)

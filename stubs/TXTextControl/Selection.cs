@@ -144,7 +144,8 @@ namespace TXTextControl
         /// <summary>In twips; only the designer sets it.</summary>
         public int AbsoluteLineSpacing { get; set; }
 
-        /// <summary>RichTextBox knows no justified text: Justify is shown left aligned.</summary>
+        /// <summary>RichTextBox knows no justified text: Justify is kept by paragraph and shown left
+        /// aligned.</summary>
         public HorizontalAlignment Alignment
         {
             get { return _owner.ParagraphAlignment; }

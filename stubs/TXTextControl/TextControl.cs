@@ -22,6 +22,10 @@ namespace TXTextControl
         /// <summary>Borders of paragraphs, by paragraph number.</summary>
         internal Dictionary<int, ParagraphFrame> Frames = new Dictionary<int, ParagraphFrame>();
 
+        /// <summary>Justified paragraphs, by paragraph number: RichTextBox knows no justified text
+        /// and shows them left aligned.</summary>
+        internal HashSet<int> Justified = new HashSet<int>();
+
         public TextControl()
         {
             AcceptsTab = true;
@@ -100,6 +104,7 @@ namespace TXTextControl
             Clear();
             ClearUndo();
             Frames.Clear();
+            Justified.Clear();
         }
 
         public void ResetPageSize()
@@ -304,6 +309,8 @@ namespace TXTextControl
         {
             get
             {
+                if (Justified.Contains(ParagraphAt(SelectionStart)))
+                    return HorizontalAlignment.Justify;
                 switch (SelectionAlignment)
                 {
                     case System.Windows.Forms.HorizontalAlignment.Center: return HorizontalAlignment.Center;
@@ -313,6 +320,8 @@ namespace TXTextControl
             }
             set
             {
+                for (int p = ParagraphAt(SelectionStart), last = ParagraphAt(SelectionStart + SelectionLength); p <= last; p++)
+                    if (value == HorizontalAlignment.Justify) Justified.Add(p); else Justified.Remove(p);
                 switch (value)
                 {
                     case HorizontalAlignment.Center: SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Center; break;
