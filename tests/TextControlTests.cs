@@ -188,6 +188,7 @@ namespace Tests
                 Toggle(editor, "_cmdUnderline", true);
                 text.Selection.FontSize = 360;
                 text.Selection.ForeColor = System.Drawing.Color.Red;
+                text.Selection.TextBackColor = System.Drawing.Color.Yellow;
                 Ui.Command(editor, "_cmdAlignCenter");
                 text.Select(20, 0);
                 Toggle(editor, "_cmdNumList", true);
@@ -200,6 +201,7 @@ namespace Tests
                 Assert.Equal(FontUnderlineStyle.Single, text.Selection.Underline);
                 Assert.Equal(360, text.Selection.FontSize);
                 Assert.Equal(System.Drawing.Color.Red.ToArgb(), text.Selection.ForeColor.ToArgb());
+                Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), text.Selection.TextBackColor.ToArgb());
                 Assert.Equal(TXTextControl.HorizontalAlignment.Center, text.Selection.ParagraphFormat.Alignment);
                 text.Select(text.TextLength, 0);
                 Assert.Equal(ListType.Numbered, text.Selection.ListFormat.Type);

@@ -177,7 +177,7 @@ namespace TXTextControl
                     {
                         SelectionFont = r.Font;
                         SelectionColor = r.Color.IsEmpty ? ForeColor : r.Color;
-                        SelectionBackColor = r.BackColor.IsEmpty ? BackColor : r.BackColor;
+                        SelectionBackColor = r.BackColor;
                     });
                 }
                 int paragraphStart = at;

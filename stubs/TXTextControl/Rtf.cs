@@ -26,7 +26,7 @@ namespace TXTextControl
             string text = control.Text;
             int selectionStart = control.SelectionStart, selectionLength = control.SelectionLength;
             int firstParagraph = control.ParagraphAt(from);
-            Color defaultFore = control.ForeColor;
+            Color defaultFore = control.ForeColor, defaultBack = control.BackColor;
             control.Quiet++;
             try
             {
@@ -51,13 +51,15 @@ namespace TXTextControl
                     {
                         control.Select(i, 1);
                         Font font = control.SelectionFontOrDefault;
-                        Color fore = control.SelectionColor;
-                        int run = RunLength(control, i, end, font, fore);
+                        Color fore = control.SelectionColor, back = control.SelectionBackColor;
+                        int run = RunLength(control, i, end, font, fore, back);
                         string next = @"\plain\f" + Index(fonts, font.Name) + @"\fs" + (int)Math.Round(font.SizeInPoints * 2)
                             + (font.Bold ? @"\b" : "") + (font.Italic ? @"\i" : "") + (font.Underline ? @"\ul" : "")
                             + (font.Strikeout ? @"\strike" : "");
                         if (!fore.IsEmpty && !fore.IsSystemColor && fore.ToArgb() != defaultFore.ToArgb())
                             next += @"\cf" + (Index(colors, fore.ToArgb() & 0xFFFFFF) + 1);
+                        if (back.ToArgb() != defaultBack.ToArgb())
+                            next += @"\highlight" + (Index(colors, back.ToArgb() & 0xFFFFFF) + 1);
                         if (next != format)
                             body.Append(next).Append(' ');
                         format = next;
@@ -93,28 +95,28 @@ namespace TXTextControl
             return rtf.Append(body).ToString();
         }
 
-        /// <summary>How many characters from start on share the font and colour of the first one:
-        /// the selection of a mixed range has no font or colour.</summary>
-        private static int RunLength(TextControl control, int start, int end, Font font, Color fore)
+        /// <summary>How many characters from start on share the font and colours of the first one:
+        /// the selection of a mixed range has no font or colours.</summary>
+        private static int RunLength(TextControl control, int start, int end, Font font, Color fore, Color back)
         {
             int good = 1, bad = end - start + 1;
             for (int n = 2; n < bad; n = Math.Min(n * 2, bad))
             {
-                if (Same(control, start, n, font, fore)) good = n; else { bad = n; break; }
+                if (Same(control, start, n, font, fore, back)) good = n; else { bad = n; break; }
                 if (n == end - start) return n;
             }
             while (bad - good > 1)
             {
                 int n = (good + bad) / 2;
-                if (Same(control, start, n, font, fore)) good = n; else bad = n;
+                if (Same(control, start, n, font, fore, back)) good = n; else bad = n;
             }
             return good;
         }
 
-        private static bool Same(TextControl control, int start, int length, Font font, Color fore)
+        private static bool Same(TextControl control, int start, int length, Font font, Color fore, Color back)
         {
             control.Select(start, length);
-            return font.Equals(control.SelectionFont) && control.SelectionColor == fore;
+            return font.Equals(control.SelectionFont) && control.SelectionColor == fore && control.SelectionBackColor == back;
         }
 
         private static void WriteFrame(StringBuilder body, ParagraphFrame frame)

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TXTextControl
@@ -256,6 +257,48 @@ namespace TXTextControl
             finally
             {
                 Quiet--;
+            }
+        }
+
+        private const BindingFlags Inner = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, Inner).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Inner).Invoke(o, args);
+        }
+
+        /// <summary>Mono's RichTextBox only keeps the SelectionBackColor set: it neither colours the
+        /// text nor tells the text's colour. Its document keeps (and draws) a background for each run
+        /// of text, so the selection's is set and read there: none for a mixed selection, the
+        /// control's for text without one.</summary>
+        internal new Color SelectionBackColor
+        {
+            get
+            {
+                object document = typeof(TextBoxBase).GetField("document", Inner).GetValue(this);
+                object start = Member(document, "selection_start"), end = Member(document, "selection_end");
+                bool range = SelectionLength > 0;
+                object tag = Call(Member(start, "line"), "FindTag", (int)Member(start, "pos") + (range ? 1 : 0));
+                object last = range ? Call(Member(end, "line"), "FindTag", (int)Member(end, "pos")) : tag;
+                Color color = (Color)Member(tag, "back_color");
+                while (tag != last)
+                    if ((Color)Member(tag = Call(document, "NextTag", tag), "back_color") != color)
+                        return Color.Empty;
+                return color.IsEmpty ? BackColor : color;
+            }
+            set
+            {
+                object document = typeof(TextBoxBase).GetField("document", Inner).GetValue(this);
+                object start = Member(document, "selection_start"), end = Member(document, "selection_end");
+                MethodInfo format = document.GetType().GetMethod("FormatText", Inner);
+                format.Invoke(document, new object[] { Member(start, "line"), (int)Member(start, "pos") + 1, Member(end, "line"), (int)Member(end, "pos") + 1,
+                    null, Color.Empty, value, Enum.Parse(format.GetParameters()[7].ParameterType, "BackColor") });
+                Select(SelectionStart, SelectionLength);
             }
         }
 
