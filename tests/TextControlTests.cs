@@ -174,6 +174,27 @@ namespace Tests
         }
 
         [Fact]
+        public void A_file_loaded_before_the_form_is_shown_keeps_its_formatting_and_is_not_changed()
+        {
+            Ui.Run(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "txearly" + Guid.NewGuid().ToString("N") + ".rtf");
+                File.WriteAllText(file, @"{\rtf1\ansi\pard Miasto: {\b [#Miasto]}\par}");
+                var form = new Form();
+                var editor = new SputnikTemplateEditor { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                editor.LoadFile(file);
+                form.Show();
+                Ui.Pump();
+                editor.SptTxtControlEngine.Select(9, 3);
+                Assert.True(editor.SptTxtControlEngine.Selection.Bold);
+                Assert.False(editor.IsDirty);
+                Close(editor);
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
         public void Formatting_commands_change_the_selection_and_survive_saving()
         {
             Ui.Run(() =>

@@ -51,6 +51,19 @@ namespace TXTextControl
             Select(0, 0);
         }
 
+        /// <summary>Mono's RichTextBox gives all its text the control's font and colour when its window
+        /// is made after either changed, so a document loaded before is put back as it was.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            RtfReader doc = new RtfReader(RtfWriter.Write(this, _pageSize, _pageMargins));
+            doc.Read();
+            base.OnHandleCreated(e);
+            ResetContents();
+            Insert(doc);
+            ClearUndo();
+            Select(0, 0);
+        }
+
         /// <summary>Inserts a document at the selection (Selection.Load).</summary>
         internal void InsertDocument(byte[] bytes, StreamType type)
         {
