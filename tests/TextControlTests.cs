@@ -180,6 +180,27 @@ namespace Tests
         }
 
         [Fact]
+        public void A_file_loaded_before_the_form_is_shown_keeps_its_formatting_and_is_not_changed()
+        {
+            Ui.Run(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "txearly" + Guid.NewGuid().ToString("N") + ".rtf");
+                File.WriteAllText(file, @"{\rtf1\ansi\pard Miasto: {\b [#Miasto]}\par}");
+                var form = new Form();
+                var editor = new SputnikTemplateEditor { Dock = DockStyle.Fill };
+                form.Controls.Add(editor);
+                editor.LoadFile(file);
+                form.Show();
+                Ui.Pump();
+                editor.SptTxtControlEngine.Select(9, 3);
+                Assert.True(editor.SptTxtControlEngine.Selection.Bold);
+                Assert.False(editor.IsDirty);
+                Close(editor);
+                File.Delete(file);
+            });
+        }
+
+        [Fact]
         public void Formatting_commands_change_the_selection_and_survive_saving()
         {
             Ui.Run(() =>
@@ -202,6 +223,7 @@ namespace Tests
                 Ui.Command(editor, "_cmdAlignCenter");
                 text.Select(20, 0);
                 Toggle(editor, "_cmdNumList", true);
+                Ui.Command(editor, "_cmdAlignJustify");
 
                 string rtf = text.GetPages();
                 text.SetPages(ref rtf);
@@ -210,9 +232,11 @@ namespace Tests
                 Assert.Equal(FontUnderlineStyle.Single, text.Selection.Underline);
                 Assert.Equal(360, text.Selection.FontSize);
                 Assert.Equal(System.Drawing.Color.Green.ToArgb(), text.Selection.ForeColor.ToArgb());
+                Assert.Equal(System.Drawing.Color.Gold.ToArgb(), text.Selection.TextBackColor.ToArgb());
                 Assert.Equal(TXTextControl.HorizontalAlignment.Center, text.Selection.ParagraphFormat.Alignment);
                 text.Select(text.TextLength, 0);
                 Assert.Equal(ListType.Numbered, text.Selection.ListFormat.Type);
+                Assert.Equal(TXTextControl.HorizontalAlignment.Justify, text.Selection.ParagraphFormat.Alignment);
                 Toggle(editor, "_cmdNumList", false);
                 Assert.Equal("first [#name] line\nsecond", text.Text);
 

@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TXTextControl
@@ -24,6 +25,10 @@ namespace TXTextControl
 
         /// <summary>Borders of paragraphs, by paragraph number.</summary>
         internal Dictionary<int, ParagraphFrame> Frames = new Dictionary<int, ParagraphFrame>();
+
+        /// <summary>Justified paragraphs, by paragraph number: RichTextBox knows no justified text
+        /// and shows them left aligned.</summary>
+        internal HashSet<int> Justified = new HashSet<int>();
 
         public TextControl()
         {
@@ -103,6 +108,7 @@ namespace TXTextControl
             Clear();
             ClearUndo();
             Frames.Clear();
+            Justified.Clear();
         }
 
         /// <summary>A new or loaded document has nothing to undo.</summary>
@@ -222,7 +228,7 @@ namespace TXTextControl
         }
 
         /// <summary>The document at one time: its RTF (which holds the tables, headers and footers as
-        /// marker text, and the borders), the tab stops and the selection.</summary>
+        /// marker text, the borders, alignments and colours), the tab stops and the selection.</summary>
         private class Snapshot
         {
             private readonly string _rtf;
@@ -244,6 +250,7 @@ namespace TXTextControl
                 control.Select(0, 0);
                 control.Clear();
                 control.Frames.Clear();
+                control.Justified.Clear();
                 control.Insert(reader);
                 control.TabStops.Clear();
                 foreach (KeyValuePair<int, int[]> stops in _tabStops)
@@ -383,6 +390,48 @@ namespace TXTextControl
             }
         }
 
+        private const BindingFlags Inner = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, Inner).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Inner).Invoke(o, args);
+        }
+
+        /// <summary>Mono's RichTextBox only keeps the SelectionBackColor set: it neither colours the
+        /// text nor tells the text's colour. Its document keeps (and draws) a background for each run
+        /// of text, so the selection's is set and read there: none for a mixed selection, the
+        /// control's for text without one.</summary>
+        internal new Color SelectionBackColor
+        {
+            get
+            {
+                object document = typeof(TextBoxBase).GetField("document", Inner).GetValue(this);
+                object start = Member(document, "selection_start"), end = Member(document, "selection_end");
+                bool range = SelectionLength > 0;
+                object tag = Call(Member(start, "line"), "FindTag", (int)Member(start, "pos") + (range ? 1 : 0));
+                object last = range ? Call(Member(end, "line"), "FindTag", (int)Member(end, "pos")) : tag;
+                Color color = (Color)Member(tag, "back_color");
+                while (tag != last)
+                    if ((Color)Member(tag = Call(document, "NextTag", tag), "back_color") != color)
+                        return Color.Empty;
+                return color.IsEmpty ? BackColor : color;
+            }
+            set
+            {
+                object document = typeof(TextBoxBase).GetField("document", Inner).GetValue(this);
+                object start = Member(document, "selection_start"), end = Member(document, "selection_end");
+                MethodInfo format = document.GetType().GetMethod("FormatText", Inner);
+                format.Invoke(document, new object[] { Member(start, "line"), (int)Member(start, "pos") + 1, Member(end, "line"), (int)Member(end, "pos") + 1,
+                    null, Color.Empty, value, Enum.Parse(format.GetParameters()[7].ParameterType, "BackColor") });
+                Select(SelectionStart, SelectionLength);
+            }
+        }
+
         /// <summary>Selects each line's part of the range in turn and formats it: Mono's RichTextBox
         /// fails on a formatted range that holds a line end.</summary>
         internal void FormatLines(string text, int start, int length, Action format)
@@ -433,6 +482,8 @@ namespace TXTextControl
         {
             get
             {
+                if (Justified.Contains(ParagraphAt(SelectionStart)))
+                    return HorizontalAlignment.Justify;
                 switch (SelectionAlignment)
                 {
                     case System.Windows.Forms.HorizontalAlignment.Center: return HorizontalAlignment.Center;
@@ -443,6 +494,8 @@ namespace TXTextControl
             set
             {
                 Step();
+                for (int p = ParagraphAt(SelectionStart), last = ParagraphAt(SelectionStart + SelectionLength); p <= last; p++)
+                    if (value == HorizontalAlignment.Justify) Justified.Add(p); else Justified.Remove(p);
                 switch (value)
                 {
                     case HorizontalAlignment.Center: SelectionAlignment = System.Windows.Forms.HorizontalAlignment.Center; break;
