@@ -511,7 +511,7 @@ namespace Janus.Windows.UI.CommandBars
 
         private static ToolStripSplitButton SplitButton(UICommand entry, UICommand master)
         {
-            ToolStripSplitButton item = new ToolStripSplitButton();
+            ToolStripSplitButton item = NewSplitButton();
             Fill(item, master);
             item.DropDownOpening += delegate { Fill(item, master); };
             item.ButtonClick += delegate { entry.Execute(); };
@@ -528,10 +528,23 @@ namespace Janus.Windows.UI.CommandBars
 
         private static ToolStripSplitButton ColorButton(UICommand entry, UICommand master)
         {
-            ToolStripSplitButton item = new ToolStripSplitButton();
+            ToolStripSplitButton item = NewSplitButton();
             item.DropDown = new ToolStripDropDown();
             item.DropDown.Items.Add(Host(master.GetUIColorPicker()));
             item.ButtonClick += delegate { entry.Execute(); };
+            return item;
+        }
+
+        // Mono finds a split button's arrow only in the first row of a wrapped bar (it takes the arrow's top as 0),
+        // so a click that ends on the arrow in a lower row opens the drop-down too.
+        private static ToolStripSplitButton NewSplitButton()
+        {
+            ToolStripSplitButton item = new ToolStripSplitButton();
+            item.MouseUp += delegate (object sender, MouseEventArgs e)
+            {
+                Rectangle arrow = item.DropDownButtonBounds;
+                if (e.X >= arrow.Left && e.X < arrow.Right && !arrow.Contains(e.Location) && !item.DropDown.Visible) item.ShowDropDown();
+            };
             return item;
         }
 
