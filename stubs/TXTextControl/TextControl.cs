@@ -103,10 +103,16 @@ namespace TXTextControl
 
         public void ResetContents()
         {
+            ClearContents();
+            ClearUndo();
+        }
+
+        /// <summary>Empties the text and the paragraph data kept beside it.</summary>
+        private void ClearContents()
+        {
             // Mono's RichTextBox fails to paint when it is cleared with a selection.
             Select(0, 0);
             Clear();
-            ClearUndo();
             Frames.Clear();
             Justified.Clear();
         }
@@ -247,10 +253,7 @@ namespace TXTextControl
             {
                 RtfReader reader = new RtfReader(_rtf);
                 reader.Read();
-                control.Select(0, 0);
-                control.Clear();
-                control.Frames.Clear();
-                control.Justified.Clear();
+                control.ClearContents();
                 control.Insert(reader);
                 control.TabStops.Clear();
                 foreach (KeyValuePair<int, int[]> stops in _tabStops)
