@@ -249,6 +249,14 @@ namespace Tests
                 text.Select(0, 18);
                 Ui.Command(editor, "_cmdTextFormatLower");
                 Assert.Equal("first [#name] line\nsecond", text.Text);
+                Ui.Command(editor, "_cmdSelectAll");
+                Ui.Command(editor, "_cmdBold");
+                text.Select(19, 6);
+                Assert.True(text.Selection.Bold);
+                Ui.Command(editor, "_cmdSelectAll");
+                Ui.Command(editor, "_cmdBold");
+                text.Select(0, 5);
+                Assert.False(text.Selection.Bold);
                 Close(editor);
             });
         }
@@ -298,6 +306,10 @@ namespace Tests
                 Ui.Command(editor, "_cmdCopy");
                 Assert.Equal(text.Text, Clipboard.GetText());
                 Assert.Contains(@"\page", text.GetPages());
+                text.Selection.Text = "kota\nma Ale";
+                text.Select(2, 4);
+                Ui.Command(editor, "_cmdCut");
+                Assert.Equal("koa Ale", text.Text);
                 Close(editor);
             });
         }

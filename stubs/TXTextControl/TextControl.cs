@@ -179,6 +179,13 @@ namespace TXTextControl
             base.OnMouseDown(e);
         }
 
+        /// <summary>In characters of Text: Mono's own count takes each line end in the selection twice.</summary>
+        public new int SelectionLength
+        {
+            get { return base.SelectedText.Length; }
+            set { base.SelectionLength = value; }
+        }
+
         public override string SelectedText
         {
             get { return base.SelectedText; }
