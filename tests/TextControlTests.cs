@@ -254,6 +254,7 @@ namespace Tests
                 text.Select(19, 6);
                 Assert.True(text.Selection.Bold);
                 Ui.Command(editor, "_cmdSelectAll");
+                Ui.Pump(); // the bar shows the selection's state, as it does for a user
                 Ui.Command(editor, "_cmdBold");
                 text.Select(0, 5);
                 Assert.False(text.Selection.Bold);

@@ -186,6 +186,12 @@ namespace TXTextControl
             set { base.SelectionLength = value; }
         }
 
+        /// <summary>Mono's own SelectAll leaves a selection whose font reads as the control's.</summary>
+        public new void SelectAll()
+        {
+            Select(0, TextLength);
+        }
+
         public override string SelectedText
         {
             get { return base.SelectedText; }
@@ -415,7 +421,8 @@ namespace TXTextControl
         /// <summary>Mono's RichTextBox only keeps the SelectionBackColor set: it neither colours the
         /// text nor tells the text's colour. Its document keeps (and draws) a background for each run
         /// of text, so the selection's is set and read there: none for a mixed selection, the
-        /// control's for text without one.</summary>
+        /// control's for text without one. The control's colour is set as none: Mono draws selected
+        /// text with a background in the selection's text colour on that background.</summary>
         internal new Color SelectionBackColor
         {
             get
@@ -437,7 +444,7 @@ namespace TXTextControl
                 object start = Member(document, "selection_start"), end = Member(document, "selection_end");
                 MethodInfo format = document.GetType().GetMethod("FormatText", Inner);
                 format.Invoke(document, new object[] { Member(start, "line"), (int)Member(start, "pos") + 1, Member(end, "line"), (int)Member(end, "pos") + 1,
-                    null, Color.Empty, value, Enum.Parse(format.GetParameters()[7].ParameterType, "BackColor") });
+                    null, Color.Empty, value.ToArgb() == BackColor.ToArgb() ? Color.Empty : value, Enum.Parse(format.GetParameters()[7].ParameterType, "BackColor") });
                 Select(SelectionStart, SelectionLength);
             }
         }
