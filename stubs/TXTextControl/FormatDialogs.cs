@@ -204,7 +204,7 @@ namespace TXTextControl
             string what = _what.Text, text = _owner.Text;
             if (what.Length == 0)
                 return false;
-            int from = Math.Min(_owner.SelectionStart + _owner.SelectionLength, text.Length);
+            int from = _owner.SelectionStart + _owner.SelectionLength;
             int at = text.IndexOf(what, from, Comparison);
             if (at < 0)
                 at = text.IndexOf(what, 0, Comparison);
