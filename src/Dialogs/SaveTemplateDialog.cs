@@ -62,6 +62,10 @@ namespace PritaTec.Dialogs
 			// The handler runs when the form first loads and closes the form at once if no groups
 			// were bound.
 			this.Load+=new EventHandler(SaveTemplateDialog_Load);
+			// The shared form is never closed for good, and under Mono the warning box stays owned
+			// by it. It is disposed as the program ends: left to the finalizers, taking the box off
+			// would lay the form out again after its fonts are gone, and the program would crash.
+			Application.ApplicationExit+=delegate { Dispose(); };
 			
 			// The constructor already binds the groups, and GetInstance calls loadOptions again
 			// afterwards, so a brand-new instance binds twice.
