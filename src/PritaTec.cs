@@ -81,8 +81,16 @@ namespace PritaTec
 
         private void _sptTxtControl_MergedChanged(object sender, EventArgs e)
         {
-            if (_sptTxtControl.IsMerged) ViewingMode = ViewModes.ReadOnly;
-            else ViewingMode = ViewModes.Full;
+            if (_sptTxtControl.IsMerged)
+            {
+                if (_modeBeforeMerge == null) _modeBeforeMerge = _viewMode;
+                ViewingMode = ViewModes.ReadOnly;
+            }
+            else
+            {
+                ViewingMode = _modeBeforeMerge ?? ViewModes.Full;
+                _modeBeforeMerge = null;
+            }
 
             if (podstawbutton.Checked != _sptTxtControl.IsMerged)
             {

@@ -176,10 +176,10 @@ namespace PritaTec
 					try
 					{
 						//wstawiamy zawarto wskazanego pliku do dokumentu
-						switch(fi.Extension)
+						switch(fi.Extension.ToLower())
 						{
-							// The match is exact and case-sensitive, so ".RTF", ".Htm" or ".xml"
-							// fall to the default branch and load as plain text.
+							// The match ignores case; ".xml" and other extensions fall to the
+							// default branch and load as plain text.
 							case ".rtf":
 								_spt.SptTxtControlEngine.Selection.Load(fi.FullName,TXTextControl.StreamType.RichTextFormat);
 								break;
@@ -212,6 +212,7 @@ namespace PritaTec
 					}
 				}
 			}
+			o.Dispose();
 		}
 
 	}
@@ -415,6 +416,7 @@ namespace PritaTec
 		string _tableNumber;
 		DataColumn _parentColumn;
 		DataColumn _childColumn;
+		static System.Collections.Generic.List<DataTable> _listed=new System.Collections.Generic.List<DataTable>();
 
 		/// <summary>
 		/// Tworzy nowy obiekt klasy.
@@ -439,7 +441,13 @@ namespace PritaTec
 				this._parentColumn=parentColumn;
 				this._childColumn=childColumn;
 				this._tableNumber=number;
-				fillItemsList();
+				// A table already being listed above this one (a self-referencing or cyclic
+				// relation) gets no columns, so the nesting ends.
+				if(!_listed.Contains(table))
+				{
+					_listed.Add(table);
+					try { fillItemsList(); } finally { _listed.Remove(table); }
+				}
 			}
 		}
 

@@ -69,6 +69,7 @@ namespace PritaTec
                 _sptTxtControl.Selection.ParagraphFormat.FrameDistance = frameDialog.LineDistance * 20;
                 _sptTxtControl.Selection.ParagraphFormat.FrameLineWidth = frameDialog.LineWidth * 20;
             }
+            frameDialog.Dispose();
         }
 
         private void _cmdTabs_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
@@ -101,6 +102,7 @@ namespace PritaTec
                     MessageBox.Show(this, "W tym miejscu nie można wstawić tabeli",
                         Utils.LibraryName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
+            dialog.Dispose();
         }
 
         private void _cmdTableInsertColumnLeft_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
@@ -126,8 +128,9 @@ namespace PritaTec
             if (_sptTxtControl.Tables.GetItem() != null)
             {
                 Dialogs.RowDialog dialog = new Dialogs.RowDialog();
-                dialog.ShowDialog(this);
-                _sptTxtControl.Tables.GetItem().Rows.Add(TableAddPosition.Before, dialog.Rows);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    _sptTxtControl.Tables.GetItem().Rows.Add(TableAddPosition.Before, dialog.Rows);
+                dialog.Dispose();
             }
             else
                 MessageBox.Show(this, "W tym miejscu nie można dodać wiersza",
@@ -139,8 +142,9 @@ namespace PritaTec
             if (_sptTxtControl.Tables.GetItem() != null)
             {
                 Dialogs.RowDialog dialog = new Dialogs.RowDialog();
-                dialog.ShowDialog(this);
-                _sptTxtControl.Tables.GetItem().Rows.Add(TableAddPosition.After, dialog.Rows);
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    _sptTxtControl.Tables.GetItem().Rows.Add(TableAddPosition.After, dialog.Rows);
+                dialog.Dispose();
             }
             else
                 MessageBox.Show(this, "W tym miejscu nie można dodać wiersza",
@@ -411,7 +415,8 @@ namespace PritaTec
         }
         private void SputnikTemplateEditor_MoreColorsButtonClick(object sender, EventArgs e)
         {
-            _uiColorDialog.ShowDialog(this);
+            if (_uiColorDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
+                (sender == _cmdFontColor.GetUIColorPicker() ? _cmdFontColor : _cmdFontBackground).ControlValue = _uiColorDialog.Color;
         }
         #endregion
 
@@ -517,6 +522,7 @@ namespace PritaTec
             catch (Exception)
             {
                 _cmdChooseFont.GetUIFontPicker().Text = _sptTxtControl.Selection.FontName;
+                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged+=new EventHandler(this.SputnikTemplateEditor_SelectedValueChanged); 
             }
 
             //zaznaczanie właściwej pozycji w liście

@@ -20,6 +20,7 @@ namespace PritaTec
             }
 
             base.Dispose(disposing);
+            if (!disposing) return;
 
             _cmdNew.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(this._cmdNew_Click);
             _cmdOpen.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(this._cmdOpen_Click);

@@ -50,6 +50,7 @@ namespace PritaTec
         private int tableNumber = 9999;
         private bool _showingExitCommand = false;
         private ViewModes _viewMode;
+        private ViewModes? _modeBeforeMerge;
         private UICommand Separator1;
         private UICommand _cmdBold;
         private UICommand _cmdItalic;

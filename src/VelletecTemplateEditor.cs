@@ -113,9 +113,12 @@ namespace PritaTec
 				}
 				try
 				{
-					_cmdNew_Click(this, null);
+					if (!askAndSaveReturnFalseIfCancel()) return;
+					_sptTxtControl.CleanDocument();
 					if (st != StreamType.InternalUnicodeFormat)
 						_sptTxtControl.LoadTemplate(ofd.FileName, st);
+					else
+						LoadFile(ofd.FileName);
 					_sptTxtControl.Refresh();
 				}
 				catch (Exception excO)
@@ -128,9 +131,9 @@ namespace PritaTec
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			Dialogs.LoadTemplateDialog ltd = Dialogs.LoadTemplateDialog.GetInstance();
-			if (ltd.ShowDialog() == DialogResult.OK)
+			if (ltd.ShowDialog() == DialogResult.OK && askAndSaveReturnFalseIfCancel())
 			{
-				_cmdNew_Click(this, null);
+				_sptTxtControl.CleanDocument();
 				_sptTxtControl.LoadTemplateFromDB(ltd.SelectedId);
 				_sptTxtControl.FileName = ltd.SelectedName;
 			}
@@ -163,7 +166,7 @@ namespace PritaTec
 					MessageBoxButtons.YesNoCancel,
 					MessageBoxIcon.Question))
 				{
-					case DialogResult.Yes: _cmdSave_Click(this, null); break;
+					case DialogResult.Yes: _cmdSave_Click(this, null); return !_sptTxtControl.IsDirty;
 					case DialogResult.No: return true;
 					case DialogResult.Cancel: return false;
 				}
@@ -320,6 +323,7 @@ namespace PritaTec
 					pageSetup.PageSettings.Margins.Right,
 					pageSetup.PageSettings.Margins.Bottom);
 				}
+				else if (useLandscape) _sptTxtControl.PageSize = new PageSize(_sptTxtControl.PageSize.Height, _sptTxtControl.PageSize.Width);
 			}
 			catch (InvalidPrinterException)
 			{

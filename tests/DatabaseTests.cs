@@ -116,7 +116,7 @@ namespace Tests
                     d.UiOkButton.PerformClick();
                     Select(d.UiGrid, id);
                     d.UiOkButton.PerformClick();
-                }), Ui.Close());
+                }), Ui.Close(), Ui.Close(DialogResult.No));
                 Ui.Command(editor, "_cmdOpenFromDB");
 
                 Assert.Equal("Listy", group);
@@ -124,6 +124,12 @@ namespace Tests
                 Assert.Contains("Treść do otwarcia", editor.SptTxtControlEngine.Text);
                 Assert.Equal("Do otwarcia", editor.SptTxtControlEngine.FileName);
                 Assert.False(editor.SptTxtControlEngine.IsDirty);
+
+                // Cancel to the question about unsaved changes keeps the document.
+                editor.SptTxtControlEngine.Text = "Niezapisane";
+                Ui.OnModal(f => Later(f, () => { Select(((LoadTemplateDialog)f).UiGrid, id); ((LoadTemplateDialog)f).UiOkButton.PerformClick(); }), Ui.Close(DialogResult.Cancel));
+                Ui.Command(editor, "_cmdOpenFromDB");
+                Assert.Equal("Niezapisane", editor.SptTxtControlEngine.Text);
             });
         }
 

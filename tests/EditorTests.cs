@@ -85,6 +85,14 @@ namespace Tests
                     editor.UsingDataBaseCommands = false;
                     Assert.False(Shown(editor, "_cmdSaveToDB"));
                     Assert.False(Shown(editor, "_cmdManageTemplates"));
+
+                    // A merge and its undoing give the viewer back its own mode.
+                    editor.SptTxtControlEngine.Text = "[#Nazwa]";
+                    editor.ViewingMode = SputnikTemplateEditor.ViewModes.Viewer;
+                    editor.SptTxtControlEngine.MergeAll();
+                    editor.SptTxtControlEngine.UnMerge();
+                    Assert.Equal(SputnikTemplateEditor.ViewModes.Viewer, editor.ViewingMode);
+                    Assert.Equal(TXTextControl.EditMode.ReadOnly, editor.SptTxtControlEngine.EditMode);
                 }
             });
         }

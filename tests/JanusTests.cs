@@ -217,6 +217,19 @@ namespace Tests
                     Assert.Equal(TXTextControl.NumberFormat.CapitalRomanNumbers, pages.Style);
                     Assert.Contains("Musis podac liczbę", Ui.Seen[1]);
                 }
+                using (PageNumberDialog pages = new PageNumberDialog())
+                {
+                    // Enter with the focus still in the combo takes the number typed there.
+                    Ui.OnModal(Later(dialog =>
+                    {
+                        Control start = Find<Control>(dialog, "_uiStartNumberComboBox");
+                        start.Focus();
+                        start.Text = "9";
+                        ((Button)dialog.AcceptButton).PerformClick();
+                    }));
+                    Assert.Equal(DialogResult.OK, pages.ShowDialog());
+                    Assert.Equal(9, pages.StartNumber);
+                }
             });
         }
 

@@ -142,6 +142,10 @@ namespace Tests
                 Ui.OnModal(Ui.Close(DialogResult.OK));
                 Ui.Command(editor, "_cmdTableInsertRowBelowe");
                 Assert.Equal("before\n[tabela]\na\t\t\n\t\t\n\t\t\n\t\t\n[/tabela]\n", text.Text);
+                Ui.OnModal(Ui.Close(DialogResult.Cancel), Ui.Close(DialogResult.Cancel));
+                Ui.Command(editor, "_cmdTableInsertRowAbowe");
+                Ui.Command(editor, "_cmdTableInsertRowBelowe");
+                Assert.Equal("before\n[tabela]\na\t\t\n\t\t\n\t\t\n\t\t\n[/tabela]\n", text.Text);
                 Ui.Command(editor, "_cmdTableDeleteRows");
                 text.Select(text.Text.IndexOf("a\t") + 2, 0);
                 Ui.Command(editor, "_cmdTableDeleteColumn");
@@ -201,6 +205,10 @@ namespace Tests
                 Ui.OnModal(Ui.Close(DialogResult.OK));
                 Ui.Command(editor, "_cmdPageSetup");
                 Assert.True(text.PageSize.Height > 1000);
+                text.PageSize = new PageSize(1169, 827);
+                Ui.OnModal(Ui.Close(DialogResult.Cancel));
+                Ui.Command(editor, "_cmdPageSetup");
+                Assert.Equal(1169, text.PageSize.Width);
                 editor.FindForm().Close();
             });
         }
@@ -237,6 +245,8 @@ namespace Tests
                 });
                 Ui.Command(editor, "_cmdBorder");
                 Assert.Equal(Frame.Top, text.Selection.ParagraphFormat.Frame);
+                using (var frame = new PritaTec.Dialogs.FrameDialog())
+                    Assert.Equal(0, frame.LineDistance + frame.LineWidth);
                 editor.FindForm().Close();
             });
         }

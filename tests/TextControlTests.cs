@@ -84,6 +84,13 @@ namespace Tests
                 tree.SelectedNode = tree.Nodes[0];
                 Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal("Dear [#Name], bye[#Id]", text.Text);
+
+                // A self-referencing relation lists its table once under the relation column.
+                var tree2 = Data("Alice");
+                tree2.Tables[0].Columns.Add("ParentId", typeof(int));
+                tree2.Relations.Add(tree2.Tables[0].Columns["Id"], tree2.Tables[0].Columns["ParentId"]);
+                editor.SetDataSource(tree2, "Main");
+                Assert.Equal(new[] { "[#0# ParentId]", "[#Name]", "[#ParentId]" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
                 Close(editor);
             });
         }
@@ -174,6 +181,20 @@ namespace Tests
                 Ui.OnModal(ChooseFile(Path.Combine(dir, "a.txt")));
                 Ui.Command(editor, "_cmdInsertFile");
                 Assert.Equal("Yes Zażółć [#Name]\tokZażółć [#Name]\tok", text.Text.Replace("\n", ""));
+                File.Copy(Path.Combine(dir, "a.rtf"), Path.Combine(dir, "b.RTF"));
+                Ui.OnModal(ChooseFile(Path.Combine(dir, "b.RTF")));
+                Ui.Command(editor, "_cmdInsertFile");
+                Assert.DoesNotContain("rtf1", text.Text);
+
+                // A save cancelled from the question, or the question cancelled, keeps the document.
+                Ui.OnModal(Ui.Close(DialogResult.No));
+                Ui.Command(editor, "_cmdNew");
+                text.Selection.Text = "Keep";
+                Ui.OnModal(Ui.Close(DialogResult.Yes), Ui.Close(DialogResult.Cancel));
+                Ui.Command(editor, "_cmdNew");
+                Ui.OnModal(ChooseFile(Path.Combine(dir, "a.txt")), Ui.Close(DialogResult.Cancel));
+                Ui.Command(editor, "_cmdOpen");
+                Assert.Equal("Keep", text.Text);
                 Close(editor);
                 Directory.Delete(dir, true);
             });
@@ -258,6 +279,10 @@ namespace Tests
                 Ui.Command(editor, "_cmdBold");
                 text.Select(0, 5);
                 Assert.False(text.Selection.Bold);
+                Ui.Pump();
+                Ui.OnModal(f => { colors.Color = System.Drawing.Color.Blue; Ui.Close()(f); });
+                editor.CommandManager.Commands["_cmdFontColor"].GetUIColorPicker().Controls.OfType<Button>().Last().PerformClick();
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), text.Selection.ForeColor.ToArgb());
                 Close(editor);
             });
         }

@@ -326,7 +326,7 @@ namespace PritaTec.Dialogs
 			{
 				_frameStyle = value;
 				if(_frameStyle == TXTextControl.FrameStyle.Double)
-					_uiDoubleLineCheckBox.CheckState = System.Windows.Forms.CheckState.Indeterminate;
+					_uiDoubleLineCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
 				else
 					_uiDoubleLineCheckBox.CheckState = System.Windows.Forms.CheckState.Unchecked;
 			}
@@ -337,8 +337,9 @@ namespace PritaTec.Dialogs
 			get
 			{
 				// Returns the integer stored with the chosen item by the constructor loop, so a
-				// selection of "3 pt" gives 3.
-				_lineDistance = (int)_uiLineDistanceComboBox.SelectedValue;
+				// selection of "3 pt" gives 3; with no item chosen the value last set stays.
+				if(_uiLineDistanceComboBox.SelectedValue != null)
+					_lineDistance = (int)_uiLineDistanceComboBox.SelectedValue;
 				return _lineDistance;
 			}
 			set
@@ -357,7 +358,8 @@ namespace PritaTec.Dialogs
 		{
 			get
 			{
-				_lineWidth = (int)_uiLineWidthComboBox.SelectedValue;
+				if(_uiLineWidthComboBox.SelectedValue != null)
+					_lineWidth = (int)_uiLineWidthComboBox.SelectedValue;
 				return _lineWidth;
 			}
 			set

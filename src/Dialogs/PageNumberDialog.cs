@@ -191,6 +191,7 @@ namespace PritaTec.Dialogs
 			// _uiOkButton
 			// 
 			this._uiOkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this._uiOkButton.Click += new System.EventHandler(this._uiOkButton_Click);
 			this._uiOkButton.Location = new System.Drawing.Point(100, 196);
 			this._uiOkButton.Name = "_uiOkButton";
 			this._uiOkButton.Size = new System.Drawing.Size(75, 23);
@@ -291,6 +292,12 @@ namespace PritaTec.Dialogs
 				MessageBox.Show( "Musis podac liczbę, albo nacisnąc ESC" + ex, Utils.LibraryName, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 				e.Cancel = true;
 			}
+		}
+
+		private void _uiOkButton_Click(object sender, System.EventArgs e)
+		{
+			// Enter closes the dialog with the focus still in the combo, so it is validated here.
+			if (!ValidateChildren()) DialogResult = DialogResult.None;
 		}
 		#endregion
 

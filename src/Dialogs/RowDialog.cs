@@ -141,6 +141,7 @@ namespace PritaTec.Dialogs
 			{
 				MessageBox.Show( "Musisz podac liczbę." , Utils.LibraryName, MessageBoxButtons.OK, MessageBoxIcon.Warning );
 				e.Cancel = true;
+				return;
 			}
 			if ( _rows < 1 )
 			{
