@@ -446,7 +446,6 @@ namespace PritaTec
             this._sptTxtControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
-            this._sptTxtControl.ConnectionString = "Data Source=dbserver.example;Initial Catalog=testowa;User Id=sa;Password=<password>;";
             this._uiCommandManager.SetContextMenu(this._sptTxtControl, this._uiSputnikTXContextMenu);
             this._sptTxtControl.Font = new System.Drawing.Font("Impact", 10F);
             this._sptTxtControl.HideSelection = false;
