@@ -222,19 +222,27 @@ namespace PritaTec
 
          command.Parameters.Add("@ID", id);
 
-         conn.Open();
-         command.ExecuteNonQuery();
-         conn.Close();
+         try
+         {
+            conn.Open();
+            command.ExecuteNonQuery();
+         }
+         finally
+         {
+            conn.Close();
+         }
       }
 
       /// <summary>
-      /// Unlike saveQuery, this sets tem_Default without clearing it on other templates of the
-      /// group.
+      /// Like saveQuery, setting tem_Default first clears it on the other templates of the group.
       /// </summary>
       private void UpdateRow(Guid id, String name, bool isDefault)
       {
          SqlConnection conn = new SqlConnection(Utils.ConnectionString);
-         SqlCommand command = new SqlCommand("UPDATE Template " +
+         SqlCommand command = new SqlCommand("IF @Default = 1 " +
+                                             "UPDATE Template SET tem_Default = 0 " +
+                                             "WHERE tem_grpID = (SELECT tem_grpID FROM Template WHERE tem_Id = @ID) " +
+                                             "UPDATE Template " +
                                              "SET tem_Name = @Name, tem_Default = @Default " +
                                              "WHERE tem_Id = @ID", conn);
 
@@ -242,9 +250,15 @@ namespace PritaTec
          command.Parameters.Add("@Name", name);
          command.Parameters.Add("@Default", isDefault);
 
-         conn.Open();
-         command.ExecuteNonQuery();
-         conn.Close();
+         try
+         {
+            conn.Open();
+            command.ExecuteNonQuery();
+         }
+         finally
+         {
+            conn.Close();
+         }
       }
 
       /// <summary>

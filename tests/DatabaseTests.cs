@@ -147,6 +147,8 @@ namespace Tests
             Guid group = GroupId("Umowy"), renamed = Guid.NewGuid(), madeDefault = Guid.NewGuid(), deleted = Guid.NewGuid();
             foreach (var t in new[] { Tuple.Create(renamed, "Aneks", 1), Tuple.Create(madeDefault, "Zlecenie", 0), Tuple.Create(deleted, "Stara", 0) })
                 Query("INSERT INTO Template (tem_Id, tem_grpID, tem_Name, tem_Default) VALUES (@p0, @p1, @p2, @p3)", t.Item1, group, t.Item2, t.Item3);
+            Guid former = Guid.NewGuid(), ticked = Guid.NewGuid();
+            Query("INSERT INTO Template (tem_Id, tem_grpID, tem_Name, tem_Default) VALUES (@p0, @p2, N'Oferta stała', 1), (@p1, @p2, N'Oferta nowa', 0)", former, ticked, GroupId("Listy"));
             Host(editor =>
             {
                 Ui.OnModal(f => Later(f, () =>
@@ -158,6 +160,7 @@ namespace Tests
                     d.UiSetDefaultButton.PerformClick();
                     Select(d.UiGrid, deleted);
                     d.UiDeleteButton.PerformClick();
+                    Row(d.UiGrid, ticked)["tem_Default"] = true;
                     d.UiOkButton.PerformClick();
                 }), f => Later(f, () =>
                 {
@@ -170,6 +173,7 @@ namespace Tests
                 Assert.Equal("Aneks nr 1|False", Template(renamed)["tem_Name"] + "|" + Template(renamed)["tem_Default"]);
                 Assert.Equal(true, Template(madeDefault)["tem_Default"]);
                 Assert.Null(Template(deleted));
+                Assert.Equal("False|True", Template(former)["tem_Default"] + "|" + Template(ticked)["tem_Default"]);
             });
         }
 
@@ -187,6 +191,9 @@ namespace Tests
                 Ui.Command(editor, "_cmdManageTemplates");
 
                 Assert.Contains("Wystąpił prolem podczas łączenia się z bazą danych", Ui.Seen[0]);
+                Ui.OnModal(Ui.Close(), f => ((ManageTemplatesDialog)f).UiOkButton.PerformClick());
+                Ui.Command(editor, "_cmdManageTemplates");
+                Assert.Equal(4, Ui.Seen.Count);
             });
         }
 

@@ -111,7 +111,7 @@ namespace PritaTec.Dialogs
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "GetStringDialog";
+			base.Name = "GetStringDialog";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "SputnikTemplateEditor 2.0";

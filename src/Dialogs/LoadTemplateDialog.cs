@@ -153,7 +153,8 @@ namespace PritaTec.Dialogs
 		private void _uiOkButton_Click(object sender, EventArgs e)
 		{
 			if(	_uiGrid.SelectedItems.Count != 0 && 
-				!(_uiGrid.SelectedItems[0] == null))
+				!(_uiGrid.SelectedItems[0] == null) &&
+				_uiGrid.SelectedItems[0].GetRow().DataRow != null)
 			{
 				// The grid is bound to a DataTable, so each row's DataRow is a DataRowView whose
 				// Row holds the columns; tem_Id must hold a Guid for this cast to succeed.
@@ -187,6 +188,7 @@ namespace PritaTec.Dialogs
 			if(this._table != null)
 			{	
 				this._uiGrid.DataSource = this._table;
+				this._uiGrid.RowDoubleClick -=new Janus.Windows.GridEX.RowActionEventHandler(_uiGrid_RowDoubleClick);
 				this._uiGrid.RowDoubleClick +=new Janus.Windows.GridEX.RowActionEventHandler(_uiGrid_RowDoubleClick);
 				_uiGrid.FocusCellFormatStyle.BackColor = System.Drawing.SystemColors.Highlight;
 				_uiGrid.FocusCellFormatStyle.ForeColor = Color.White;

@@ -221,6 +221,7 @@ namespace PritaTec.Dialogs
                 {
                     row["tem_Name"] = dlg.Name;
                 }
+                dlg.Dispose();
             }
         }
 
@@ -256,7 +257,7 @@ namespace PritaTec.Dialogs
 
         private void _uiOkButton_Click(object sender, System.EventArgs e)
         {
-            _wr.UpdateTable(_table);
+            if (_table != null) _wr.UpdateTable(_table);
         }
 
         public Janus.Windows.GridEX.GridEX UiGrid

@@ -309,7 +309,7 @@ namespace PritaTec.Dialogs
 				mapFieldsToForm();
 				// With _grpId still at Guid.Empty, as on a first showing, the selection is cleared
 				// so no group appears chosen, and OK then forces the user to pick one.
-				if(((System.Guid)this._uiGroupComboBox.SelectedValue)==System.Guid.Empty) this._uiGroupComboBox.SelectedValue=null;
+				if(this._uiGroupComboBox.SelectedValue==null || ((System.Guid)this._uiGroupComboBox.SelectedValue)==System.Guid.Empty) this._uiGroupComboBox.SelectedValue=null;
 			}
 		}
 
