@@ -1,5 +1,5 @@
 /*
- * Marks up RTF text as XML. BuildXml escapes angle brackets and replaces each picture group with a
+ * Marks up RTF text as XML. BuildXml escapes &, < and > and replaces each picture group with a
  * numbered placeholder kept in _images. It then wraps the body and every outer and nested table in
  * table and row tags and stores the result in _xml. GetRows searches that XML case-insensitively
  * and returns the innermost whole rows that hold each word. GetRtf strips the tags and restores
@@ -78,7 +78,7 @@ namespace PritaTec
 
             foreach (string searchingItemOrig in searchingItems)
             {
-                searchingItem = searchingItemOrig.ToLower();
+                searchingItem = searchingItemOrig.ToLower().Replace("&", "&amp;");
                 xmlItemBeginPosition = xmlEngTextLower.IndexOf(searchingItem);
                 while (xmlItemBeginPosition != -1)
                 {
@@ -91,7 +91,7 @@ namespace PritaTec
                     // includes the closing tag.
                     xmlItemEndPosition = closestRightStringPosition(_my_RowClose, xmlEngTextLower, xmlItemBeginPosition, xmlEngTextLower.Length - 1, _my_RowOpen) + _my_RowClose.Length;
                     
-                    if (xmlItemLastPosition == -1)
+                    if (xmlItemEndPosition - _my_RowClose.Length == -1)
                         throw new Exception("Nie można znaleźć konca! String przeszukiwany: \n\n" + xmlEngTextLower);
                     
                     // Positions found in the lowercased text are used to cut the original text,
@@ -200,7 +200,7 @@ namespace PritaTec
 		{
             // Escaping happens before any tag is inserted, so only the builder's own markers
             // remain as real tags.
-            _text = _text.Replace("<", _my_LowerThan).Replace(">", _my_GreaterThan);
+            _text = _text.Replace("&", "&amp;").Replace("<", _my_LowerThan).Replace(">", _my_GreaterThan);
             removeImages();
 
             int i = 0;											//  Ogolny licznik
@@ -208,9 +208,9 @@ namespace PritaTec
 			bool closeLastInnerRow = false;
 			// A row open goes right after the ";}" that ends the generator group, and a row close
 			// goes two characters before the end. Together these wrap the document body in one
-			// outer row.
+			// outer row. Without a generator group the row opens right after the first brace.
 			int innTableIndex =_text.ToString().IndexOf("*\\generator");
-			int innTableCorrectIndex = _text.ToString().IndexOf(";}", innTableIndex);
+			int innTableCorrectIndex = innTableIndex < 0 ? -1 : _text.ToString().IndexOf(";}", innTableIndex);
             _text = _text.Insert(innTableCorrectIndex + 2, _my_RowOpen);
             _text = _text.Insert(_text.Length - 2, _my_RowClose);
             _text = _text.Insert(0, _my_DocBegin);     
@@ -393,6 +393,7 @@ namespace PritaTec
             x = x.Replace(_my_RowClose, "");
         	x = x.Replace(_my_LowerThan, "<");
         	x = x.Replace(_my_GreaterThan, ">");
+        	x = x.Replace("&amp;", "&");
 			//inserting images
 			
 			for (int i=0; i<_images.Count; i++)

@@ -478,9 +478,9 @@ namespace PritaTec
 
         public void MergeAll()
         {
-            // Returns silently when no main table is known; a set _mainTable with a null
-            // _dataSource fails on the second check.
-            if (_mainTable == null || _dataSource.Tables[_mainTable] == null) return;
+            // Returns silently when no main table or no data source is known, or the data source
+            // lacks the main table.
+            if (_mainTable == null || _dataSource == null || _dataSource.Tables[_mainTable] == null) return;
             // In remembering mode the document is not re-read, so the earlier cut templates are
             // filled again and _template keeps the earlier snapshot.
             if (!_isRemeberingTemplates)
@@ -543,6 +543,8 @@ namespace PritaTec
                             // a repeated placeholder costs only one pass.
                             data = data.Replace(stringPos, "");
                             toPos = fromPos + 1;
+                            // The next span may now start at fromPos, so it is searched again.
+                            continue;
                         }
                         fromPos++;
                     }
@@ -563,13 +565,15 @@ namespace PritaTec
         [Obsolete("Zamiast tego używaj MergeAll()")]
         public void MergeAllDataFieldsShit()
         {
-            if (_mainTable == null) return;
+            if (_mainTable == null || _dataSource == null) return;
             if (_dataSource.Tables[_mainTable] == null) return;
 
             _template = GetPages();
 
             StringBuilder t;
             StringBuilder newData = new StringBuilder("");
+            this.current = 0;
+            amount = _dataSource.Tables[_mainTable].Rows.Count;
             int current = 0;
             foreach (DataRow datarow in _dataSource.Tables[_mainTable].Rows)
             {
@@ -583,7 +587,7 @@ namespace PritaTec
                     }
                     else
                     {
-                        t = t.Replace(ic.ShowName, datarow[ic.DataColumn].ToString());
+                        t = t.Replace(ic.ShowName, datarow[ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
                     }
                 }
                 // This variant strips every bracketed span, "[#" or not, and keeps only the
@@ -607,6 +611,7 @@ namespace PritaTec
                                 if (dataPos != "[Normal]")
                                     data = data.Replace(dataPos, "");
                                 toPos = fromPos + 1;
+                                if (dataPos != "[Normal]") continue;
                             }
                             fromPos++;
                         }
@@ -695,9 +700,9 @@ namespace PritaTec
                 string replacedItem = "";
                 string updatedPart = "";
                 int i = 0;
-                // The closing copy is the parent's last own detail row.
+                // The closing copy is the parent's last own detail row; a parent with none gets no row.
                 int last = itemsTable.Table.Rows.Count - 1;
-                while (last > 0 && parentRow[itemsTable.ParentColumn].ToString() != itemsTable.Table.Rows[last][itemsTable.ChildColumn].ToString()) last--;
+                while (last > -1 && parentRow[itemsTable.ParentColumn].ToString() != itemsTable.Table.Rows[last][itemsTable.ChildColumn].ToString()) last--;
                 for (i = 0; i < last; i++)
                 {
                     DataRow row = itemsTable.Table.Rows[i];
@@ -708,7 +713,7 @@ namespace PritaTec
                     replacedItem = oneRow2;
                     foreach (ItemColumn ic in itemsTable)
                     {
-                        replacedItem = replacedItem.Replace(ic.ShowName, row[ic.DataColumn].ToString());
+                        replacedItem = replacedItem.Replace(ic.ShowName, row[ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
                     }
                     replacedItem = replacedItem.Replace("[xxx]", i.ToString());
                     // The marker is removed from every copy so that the row is not matched again.
@@ -716,14 +721,17 @@ namespace PritaTec
                     updatedPart += replacedItem;
                 }
                 //Tutaj przywracam znacznik \lastrow
-                replacedItem = oneRow;
-                foreach (ItemColumn ic in itemsTable)
+                if (last > -1)
                 {
-                    replacedItem = replacedItem.Replace(ic.ShowName, itemsTable.Table.Rows[i][ic.DataColumn].ToString());
+                    replacedItem = oneRow;
+                    foreach (ItemColumn ic in itemsTable)
+                    {
+                        replacedItem = replacedItem.Replace(ic.ShowName, itemsTable.Table.Rows[i][ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
+                    }
+                    replacedItem = replacedItem.Replace("[xxx]", i.ToString());
+                    replacedItem = replacedItem.Replace(itemsTable.TableNumber, "");
+                    updatedPart += replacedItem;
                 }
-                replacedItem = replacedItem.Replace("[xxx]", i.ToString());
-                replacedItem = replacedItem.Replace(itemsTable.TableNumber, "");
-                updatedPart += replacedItem;
 
                 // Replace swaps every identical occurrence of the original row text.
                 template = template.Replace(originalPart, updatedPart);
@@ -863,14 +871,14 @@ namespace PritaTec
             else
             {
                 this.Load(fileName, streamType, loadSettings);
-            }
 
-            this.PageMargins = loadSettings.PageMargins;
-            // The page size is applied only when loading reported a non-default size; margins are
-            // always applied.
-            if (loadSettings.PageSize != new TXTextControl.PageSize())
-            {
-                this.PageSize = loadSettings.PageSize;
+                this.PageMargins = loadSettings.PageMargins;
+                // The page size is applied only when loading reported a non-default size; margins are
+                // always applied.
+                if (loadSettings.PageSize != new TXTextControl.PageSize())
+                {
+                    this.PageSize = loadSettings.PageSize;
+                }
             }
 
             // Set after the load because CleanDocument clears FileName.

@@ -61,9 +61,9 @@ namespace PritaTec
                 }
                 foreach (ItemColumn column in _itemsDataTable)
                 {
-                    contentProcessed = contentProcessed.Replace(column.ShowName, replaceEnters(row[column.DataColumn]));
-                    contentProcessed = contentProcessed.Replace(column.ShowName.ToUpper(), replaceEnters(row[column.DataColumn]).ToUpper());
-                    contentProcessed = contentProcessed.Replace(column.ShowName.ToLower(), replaceEnters(row[column.DataColumn]).ToLower());
+                    contentProcessed = contentProcessed.Replace(column.ShowName.Replace("&", "&amp;"), replaceEnters(row[column.DataColumn]));
+                    contentProcessed = contentProcessed.Replace(column.ShowName.ToUpper().Replace("&", "&amp;"), replaceEnters(row[column.DataColumn].ToString().ToUpper()));
+                    contentProcessed = contentProcessed.Replace(column.ShowName.ToLower().Replace("&", "&amp;"), replaceEnters(row[column.DataColumn]).ToLower());
                 }
                 sb = sb.Append(contentProcessed);
             }
@@ -72,7 +72,8 @@ namespace PritaTec
 
         private string replaceEnters(object value)
         {
-            string s = value.ToString();
+            // The value goes into the XML form of rich text: RTF escapes first, then XML escapes.
+            string s = value.ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
             if (s.IndexOf("\n") > -1)
             {
                 s = s.Replace("\n", "\\par ");

@@ -114,14 +114,16 @@ namespace Tests
 
                 // Remembered templates take a later data set of the same shape.
                 text.CreateAndRememberTemplate();
-                editor.SetDataSource(Data("Carol"), "Main");
+                editor.SetDataSource(Data("Carol", @"{Dan}\"), "Main");
                 text.MergeAll();
-                Assert.Equal("Dear Carol \nbye", text.Text);
+                Assert.Equal("Dear Carol \nbye\nDear {Dan}\\ \nbye", text.Text);
                 text.UnMerge();
                 text.ResetTemplates();
 
                 // The older merge writes one whole document per row, each table with its own rows.
-                editor.SetDataSource(TextControlPart2Tests.MasterDetail(), "Main");
+                var ds = TextControlPart2Tests.MasterDetail();
+                ds.Tables["Main"].Rows.Add(3, @"{Carol}\");
+                editor.SetDataSource(ds, "Main");
                 var tree = (TreeView)Get(editor, "_uiTree");
                 text.Select(text.TextLength, 0);
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Nodes.Count > 0);
@@ -130,8 +132,16 @@ namespace Tests
                 Ui.Raise(tree, "OnDoubleClick", EventArgs.Empty);
 #pragma warning disable 618
                 text.MergeAllDataFieldsShit();
+                Assert.Equal("Dear Alice |bye|[tabela]|Apple|Pear|[/tabela]||Dear Bob |bye|[tabela]|Nut|[/tabela]||Dear {Carol}\\ |bye|", text.Text.Replace("\n", "|"));
+                text.UnMerge();
+                ds.Tables["Items"].Clear();
+                text.MergeAllDataFieldsShit();
 #pragma warning restore 618
-                Assert.Equal("Dear Alice |bye|[tabela]|Apple|Pear|[/tabela]||Dear Bob |bye|[tabela]|Nut|[/tabela]|", text.Text.Replace("\n", "|"));
+                Assert.Equal("Dear Alice |bye||Dear Bob |bye||Dear {Carol}\\ |bye|", text.Text.Replace("\n", "|"));
+                editor.SetDataSource(ds, "Nope");
+                text.MergeAll();
+                var xml = new RtfToXmlBuilder(new System.Text.StringBuilder(@"{\rtf1\pard Hi [#Name]\par }"));
+                Assert.Equal(@"<row>\rtf1\pard Hi [#Name]\par</row>", xml.GetRows(new System.Collections.ArrayList { "[#Name]" }, xml.BuildXml())[0]);
                 Close(editor);
             });
         }
