@@ -791,7 +791,7 @@ namespace PritaTec
                     _currentDocumentId = id;
                 }
             }
-            Wrapper.SaveTemplateInDB(_currentDocumentId, name, description, group, isDefault, GetPages());
+            if (!Wrapper.SaveTemplateInDB(_currentDocumentId, name, description, group, isDefault, GetPages())) return;
             // For database documents the template name is kept in _fileName.
             _fileName = name;
             _description = description;

@@ -100,10 +100,9 @@ namespace PritaTec
       }
 
       /// <summary>
-      /// A SqlException is shown and swallowed, so the method returns normally even when nothing
-      /// was saved.
+      /// A SqlException is shown and swallowed; the result tells whether the template was saved.
       /// </summary>
-      public void SaveTemplateInDB(Guid id, String name, String description, Guid group, bool isDefault, String template)
+      public bool SaveTemplateInDB(Guid id, String name, String description, Guid group, bool isDefault, String template)
       {
          SqlConnection conn = new SqlConnection(Utils.ConnectionString);
          SqlCommand command = new SqlCommand(saveQuery, conn);
@@ -120,10 +119,12 @@ namespace PritaTec
          {
             conn.Open();
             command.ExecuteNonQuery();
+            return true;
          }
          catch (SqlException ex)
          {
             MessageBox.Show("Wystąpił prolem podczas łączenia się z bazą danych:\n\n" + ex, Utils.LibraryName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return false;
          }
          finally
          {

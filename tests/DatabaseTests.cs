@@ -200,6 +200,12 @@ namespace Tests
                 Ui.OnModal(Ui.Close(), f => ((ManageTemplatesDialog)f).UiOkButton.PerformClick());
                 Ui.Command(editor, "_cmdManageTemplates");
                 Assert.Equal(4, Ui.Seen.Count);
+
+                // A save that failed leaves the document unsaved.
+                editor.SptTxtControlEngine.Text = "Niezapisane";
+                Ui.OnModal(Ui.Close());
+                editor.SptTxtControlEngine.SaveTemplateInDB(Guid.Empty, "Nowy", "", Guid.NewGuid(), false);
+                Assert.True(editor.SptTxtControlEngine.IsDirty);
             });
         }
 
