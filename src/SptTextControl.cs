@@ -587,7 +587,7 @@ namespace PritaTec
                     }
                     else
                     {
-                        t = t.Replace(ic.ShowName, datarow[ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
+                        t = t.Replace(ic.ShowName, Template.EscapeRtf(datarow[ic.DataColumn].ToString()));
                     }
                 }
                 // This variant strips every bracketed span, "[#" or not, and keeps only the
@@ -713,7 +713,7 @@ namespace PritaTec
                     replacedItem = oneRow2;
                     foreach (ItemColumn ic in itemsTable)
                     {
-                        replacedItem = replacedItem.Replace(ic.ShowName, row[ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
+                        replacedItem = replacedItem.Replace(ic.ShowName, Template.EscapeRtf(row[ic.DataColumn].ToString()));
                     }
                     replacedItem = replacedItem.Replace("[xxx]", i.ToString());
                     // The marker is removed from every copy so that the row is not matched again.
@@ -726,7 +726,7 @@ namespace PritaTec
                     replacedItem = oneRow;
                     foreach (ItemColumn ic in itemsTable)
                     {
-                        replacedItem = replacedItem.Replace(ic.ShowName, itemsTable.Table.Rows[i][ic.DataColumn].ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}"));
+                        replacedItem = replacedItem.Replace(ic.ShowName, Template.EscapeRtf(itemsTable.Table.Rows[i][ic.DataColumn].ToString()));
                     }
                     replacedItem = replacedItem.Replace("[xxx]", i.ToString());
                     replacedItem = replacedItem.Replace(itemsTable.TableNumber, "");

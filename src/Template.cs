@@ -70,10 +70,18 @@ namespace PritaTec
             return sb;
         }
 
+        /// <summary>
+        /// Writes backslash and braces of a data value as RTF text: \\, \{ and \}.
+        /// </summary>
+        internal static string EscapeRtf(string s)
+        {
+            return s.Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}");
+        }
+
         private string replaceEnters(object value)
         {
             // The value goes into the XML form of rich text: RTF escapes first, then XML escapes.
-            string s = value.ToString().Replace("\\", "\\\\").Replace("{", "\\{").Replace("}", "\\}").Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+            string s = EscapeRtf(value.ToString()).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
             if (s.IndexOf("\n") > -1)
             {
                 s = s.Replace("\n", "\\par ");

@@ -3,8 +3,9 @@
  * a caller works with: Frame flags for sides and merging, FrameStyle for single or double lines,
  * and point numbers for line width and distance from text. A caller sets the properties before
  * showing the form, then reads them back afterwards. Each getter rebuilds its value from the
- * current controls rather than from its stored field. The constructor fills the combo boxes first,
- * so that setting a width or distance can find a matching item.
+ * current controls; a width or distance with no item chosen keeps the value last set. The
+ * constructor fills the combo boxes first, so that setting a width or distance can find a
+ * matching item.
  */
 using System;
 using System.Drawing;
