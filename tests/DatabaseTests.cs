@@ -1,4 +1,4 @@
-// Database jobs (JOBS.md 5): templates saved, opened and managed through the editor's commands and
+// Templates saved, opened and managed through the editor's commands and
 // dialogs, kept by the SQL Server stand-in that SqlServerFixture starts.
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 1 (the editor opens, its view modes and host properties), 11 (plug-ins) and 12 (About).
+    // The editor opens, its view modes and host properties, plug-ins and About.
     public class EditorTests
     {
         static SputnikTemplateEditor Open(Form form)

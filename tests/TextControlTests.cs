@@ -128,7 +128,7 @@ namespace Tests
                 text.ResetTemplates();
 
                 // The older merge writes one whole document per row, each table with its own rows.
-                var ds = TextControlPart2Tests.MasterDetail();
+                var ds = TextControlTablesHeadersAndPrintingTests.MasterDetail();
                 ds.Tables["Main"].Rows.Add(3, @"{Carol}\");
                 editor.SetDataSource(ds, "Main");
                 var tree = (TreeView)Get(editor, "_uiTree");

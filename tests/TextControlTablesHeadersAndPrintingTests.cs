@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    public class TextControlPart2Tests
+    public class TextControlTablesHeadersAndPrintingTests
     {
         static IEnumerable<Control> All(Control c)
         {
