@@ -366,7 +366,7 @@ namespace PritaTec
 
 			long hr = DocumentProperties(this.Handle, IntPtr.Zero,
 				printerSettings.PrinterName, hDevModeNew, pDevMode,
-				14);
+				DM_IN_BUFFER | DM_PROMPT | DM_OUT_BUFFER);
 
 			if (hr == 1L)
 			{
