@@ -119,9 +119,8 @@ namespace PritaTec
             
         	// tmpList holds indices in descending order, so each RemoveAt leaves the indices still
         	// pending unshifted.
-        	foreach (object obj in tmpList)
+        	foreach (int ind in tmpList)
         	{
-				int ind = (int) obj;
 				retVal.RemoveAt(ind);
         	}
         	

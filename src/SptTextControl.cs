@@ -574,10 +574,8 @@ namespace PritaTec
             StringBuilder newData = new StringBuilder("");
             this.current = 0;
             amount = _dataSource.Tables[_mainTable].Rows.Count;
-            int current = 0;
             foreach (DataRow datarow in _dataSource.Tables[_mainTable].Rows)
             {
-                current++;
                 t = new StringBuilder(_template);
                 foreach (ItemColumn ic in _mainItemsTable)
                 {
@@ -1126,10 +1124,10 @@ namespace PritaTec
         /// </summary>
         private InputLanguage GetPolishLanguage()
         {
-            foreach (var ilang in InputLanguage.InstalledInputLanguages)
+            foreach (InputLanguage ilang in InputLanguage.InstalledInputLanguages)
             {
-                if (((InputLanguage)ilang).LayoutName.ToLower() == "polski (programisty)")
-                    return (InputLanguage)ilang;
+                if (ilang.LayoutName.ToLower() == "polski (programisty)")
+                    return ilang;
             }
 
             return null;
@@ -1148,7 +1146,7 @@ namespace PritaTec
 
             if (lang != null)
             {
-                InputLanguage.CurrentInputLanguage = (InputLanguage)lang;
+                InputLanguage.CurrentInputLanguage = lang;
             }
         }
     }

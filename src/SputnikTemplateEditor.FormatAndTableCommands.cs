@@ -33,7 +33,7 @@ namespace PritaTec
             if (fontDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 _sptTxtControl.Selection.FontName = fontDialog.Font.Name;
-                _sptTxtControl.Selection.FontSize = (int)Math.Round((double)fontDialog.Font.Size) * 20;
+                _sptTxtControl.Selection.FontSize = (int)Math.Round(fontDialog.Font.Size) * 20;
                 _sptTxtControl.Selection.Bold = fontDialog.Font.Bold;
                 _sptTxtControl.Selection.Italic = fontDialog.Font.Italic;
                 if (fontDialog.Font.Underline)
@@ -338,7 +338,6 @@ namespace PritaTec
         {
             if (_sptTxtControl.Selection.Length > 0)
             {
-                TXTextControl.Selection sel = _sptTxtControl.Selection;
                 _sptTxtControl.Selection.Text = _sptTxtControl.Selection.Text.ToUpper();
             }
         }

@@ -380,21 +380,18 @@ namespace PritaTec
             switch (e.DialogType)
             {
                 case DialogType.Toolbar:
-                    CustomizeForm dlg = new CustomizeCommandManagerDialog();
-                    e.Dialog = dlg;
+                    e.Dialog = new CustomizeCommandManagerDialog();
                     break;
                 case DialogType.CreateNewToolbar:
-                    NameToolBarForm dlg1 = new NameToolBarForm();
-                    e.Dialog = dlg1;
+                    e.Dialog = new NameToolBarForm();
                     break;
                 case DialogType.RenameToolbar:
-                    NameToolBarForm dlg2 = new NameToolBarForm();
-                    dlg2.Text = "Zmień nazwę";
-                    e.Dialog = dlg2;
+                    NameToolBarForm renameDialog = new NameToolBarForm();
+                    renameDialog.Text = "Zmień nazwę";
+                    e.Dialog = renameDialog;
                     break;
                 case DialogType.Keyboard:
-                    CustomizeKeyboardForm dlg3 = new KeyboardCommandManagerDialog();
-                    e.Dialog = dlg3;
+                    e.Dialog = new KeyboardCommandManagerDialog();
                     break;
        
             }
@@ -411,7 +408,6 @@ namespace PritaTec
 
 
 
-        private static System.Drawing.Printing.PrintPageEventHandler w;
 
 
 
