@@ -99,13 +99,13 @@ namespace PritaTec
         /// RTF snapshot taken after the last load or save; IsDirty compares the current document
         /// against it.
         /// </summary>
-        private string _isLoadedData;
+        private string _loadedData;
 
         /// <summary>
         /// Last constructed instance, exposed through SptTxControlLastCreated; every new control
         /// overwrites it.
         /// </summary>
-        private static SptTextControl _current = null;
+        private static SptTextControl _lastCreated = null;
 
         public SptTextControl()
             : base()
@@ -120,7 +120,7 @@ namespace PritaTec
             amount = 0;
             current = 0;
             _dirtyDocument = false;
-            _current = this;
+            _lastCreated = this;
 
             // Each click on the editor switches the input language to the Polish programmer layout
             // when that layout is installed.
@@ -797,7 +797,7 @@ namespace PritaTec
             _isDefault = isDefault;
             _lastSaveOpenType = LastSaveOpenTypeEnum.Database;
             // The snapshot is taken after saving, so IsDirty is false right after a save.
-            _isLoadedData = GetPages();
+            _loadedData = GetPages();
 
             if (DocumentSavedInDb != null)
             {
@@ -822,7 +822,7 @@ namespace PritaTec
             SetPages(ref data);
             // Snapshot taken after loading, so a freshly loaded template is not dirty; _stramType
             // is left as it was.
-            _isLoadedData = GetPages();
+            _loadedData = GetPages();
         }
 
         /// <summary>
@@ -841,7 +841,7 @@ namespace PritaTec
             // FileName is not changed by saving, only the last save type and the snapshot.
             this.Save(fileName, streamType, saveSettings);
             _lastSaveOpenType = LastSaveOpenTypeEnum.File;
-            _isLoadedData = GetPages();
+            _loadedData = GetPages();
 
             if (DocumentSavedInFile != null)
             {
@@ -883,7 +883,7 @@ namespace PritaTec
             this._fileName = fileName;
             this._lastSaveOpenType = LastSaveOpenTypeEnum.File;
             _stramType = streamType;
-            _isLoadedData = GetPages();
+            _loadedData = GetPages();
         }
 
         /// <summary>
@@ -1038,7 +1038,7 @@ namespace PritaTec
         {
             get 
             {
-                return string.IsNullOrEmpty(_isLoadedData) ? true : GetPages() != _isLoadedData;
+                return string.IsNullOrEmpty(_loadedData) ? true : GetPages() != _loadedData;
             }
         }
 
@@ -1061,7 +1061,7 @@ namespace PritaTec
         /// </summary>
         internal static SptTextControl SptTxControlLastCreated
         {
-            get { return _current; }
+            get { return _lastCreated; }
         }
         #endregion
 

@@ -101,7 +101,7 @@ namespace PritaTec
             _cmdUndo.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdUndo_Click);
             _cmdRedo.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdRedo_Click);
             if (_cmdChooseFont.GetUIFontPicker() != null)
-                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged -= new System.EventHandler(SputnikTemplateEditor_SelectedValueChanged);
+                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged -= new System.EventHandler(FontList_SelectedValueChanged);
             if (_cmdChooseFontSize.GetUIComboBox() != null)
                 _cmdChooseFontSize.GetUIComboBox().SelectedItemChanged -= new System.EventHandler(FontSizeList_SelectedItemChanged);
             _cmdFontColor.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdFontColor_Click);
@@ -109,14 +109,14 @@ namespace PritaTec
             {
                 Janus.Windows.EditControls.UIColorPicker uiColorPicker = _cmdFontColor.GetUIColorPicker();
                 uiColorPicker.SelectedColorChanged -= new System.EventHandler(FontColor_SelectedColorChanged);
-                uiColorPicker.MoreColorsButtonClick -= new System.EventHandler(SputnikTemplateEditor_MoreColorsButtonClick);
+                uiColorPicker.MoreColorsButtonClick -= new System.EventHandler(ColorPicker_MoreColorsButtonClick);
             }
             _cmdFontBackground.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdFontBackground_Click);
             if (_cmdFontBackground.GetUIColorPicker() != null)
             {
                 Janus.Windows.EditControls.UIColorPicker uiColorPicker = _cmdFontBackground.GetUIColorPicker();
                 uiColorPicker.SelectedColorChanged -= new System.EventHandler(FontBackground_SelectedColorChanged);
-                uiColorPicker.MoreColorsButtonClick -= new System.EventHandler(SputnikTemplateEditor_MoreColorsButtonClick);
+                uiColorPicker.MoreColorsButtonClick -= new System.EventHandler(ColorPicker_MoreColorsButtonClick);
             }
             _cmdAlignLeft.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdAlignLeft_Click);
             _cmdAlignCenter.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdAlignCenter_Click);
@@ -126,7 +126,7 @@ namespace PritaTec
             _cmdBulletList.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdBulletList_Click);
             _cmdControlMarks.Click -= new Janus.Windows.UI.CommandBars.CommandEventHandler(_cmdControlMarks_Click);
             if (_cmdZoomRatio.GetUIComboBox() != null)
-                _cmdZoomRatio.GetUIComboBox().SelectedItemChanged -= new System.EventHandler(SputnikTemplateEditor_SelectedItemChanged);
+                _cmdZoomRatio.GetUIComboBox().SelectedItemChanged -= new System.EventHandler(ZoomList_SelectedItemChanged);
 
             _uiTree.DoubleClick -= new System.EventHandler(_uiTree_DoubleClick);
             _uiSecondPanel.VisibleChanged -= new System.EventHandler(_uiSecondPanel_VisibleChanged);

@@ -241,7 +241,7 @@ namespace PritaTec
             _cmdTextFormatLower.Click += new Janus.Windows.UI.CommandBars.CommandEventHandler(this._cmdTextFormatLower_Click);
             _cmdTextFormatAsInSentence.Click += new Janus.Windows.UI.CommandBars.CommandEventHandler(this._cmdTextFormatAsInSentence_Click);
 
-            _cmdChooseFont.GetUIFontPicker().SelectedValueChanged += new System.EventHandler(this.SputnikTemplateEditor_SelectedValueChanged);
+            _cmdChooseFont.GetUIFontPicker().SelectedValueChanged += new System.EventHandler(this.FontList_SelectedValueChanged);
 
             //wypełnienie listy czcionkam 
             int[] arr = new int[] { 8, 9, 10, 11, 12, 14, 16, 18, 20, 22, 24, 26, 28, 36, 48, 72 };
@@ -257,7 +257,7 @@ namespace PritaTec
             _cmdFontColor.ControlValue = System.Drawing.Color.Red;
             Janus.Windows.EditControls.UIColorPicker uic = _cmdFontColor.GetUIColorPicker();
             uic.SelectedColorChanged += new EventHandler(FontColor_SelectedColorChanged);
-            uic.MoreColorsButtonClick += new EventHandler(SputnikTemplateEditor_MoreColorsButtonClick);
+            uic.MoreColorsButtonClick += new EventHandler(ColorPicker_MoreColorsButtonClick);
             uic.AutomaticButtonText = "Automatyczny";
             uic.MoreColorsButtonText = "Więcej kolorów";
 
@@ -265,7 +265,7 @@ namespace PritaTec
             _cmdFontBackground.ControlValue = System.Drawing.Color.Yellow;
             Janus.Windows.EditControls.UIColorPicker uib = _cmdFontBackground.GetUIColorPicker();
             uib.SelectedColorChanged += new EventHandler(FontBackground_SelectedColorChanged);
-            uib.MoreColorsButtonClick += new EventHandler(SputnikTemplateEditor_MoreColorsButtonClick);
+            uib.MoreColorsButtonClick += new EventHandler(ColorPicker_MoreColorsButtonClick);
             uib.AutomaticButtonText = "Automatyczny";
             uib.MoreColorsButtonText = "Więcej kolorów";
 
@@ -283,7 +283,7 @@ namespace PritaTec
                 _cmdZoomRatio.GetUIComboBox().Items.Add(value.ToString() + "%", value);
             }
             _cmdZoomRatio.GetUIComboBox().ComboStyle = ComboStyle.DropDownList;
-            _cmdZoomRatio.GetUIComboBox().SelectedItemChanged += new System.EventHandler(this.SputnikTemplateEditor_SelectedItemChanged);
+            _cmdZoomRatio.GetUIComboBox().SelectedItemChanged += new System.EventHandler(this.ZoomList_SelectedItemChanged);
         }
 
         private void _cmdBold_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
@@ -375,7 +375,7 @@ namespace PritaTec
 
         #region Lower ToolBar Combobox actions
 
-        private void SputnikTemplateEditor_SelectedValueChanged(object sender, EventArgs e)
+        private void FontList_SelectedValueChanged(object sender, EventArgs e)
         {
             _sptTxtControl.Selection.FontName = ((System.Drawing.FontFamily)_cmdChooseFont.ControlValue).Name;
         }
@@ -412,7 +412,7 @@ namespace PritaTec
             if (_sptTxtControl.Selection != null)
                 _sptTxtControl.Selection.TextBackColor = (System.Drawing.Color)_cmdFontBackground.ControlValue;
         }
-        private void SputnikTemplateEditor_MoreColorsButtonClick(object sender, EventArgs e)
+        private void ColorPicker_MoreColorsButtonClick(object sender, EventArgs e)
         {
             if (_uiColorDialog.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 (sender == _cmdFontColor.GetUIColorPicker() ? _cmdFontColor : _cmdFontBackground).ControlValue = _uiColorDialog.Color;
@@ -485,7 +485,7 @@ namespace PritaTec
         {
             _sptTxtControl.ControlChars = _cmdControlMarks.IsChecked;
         }
-        private void SputnikTemplateEditor_SelectedItemChanged(object sender, EventArgs e)
+        private void ZoomList_SelectedItemChanged(object sender, EventArgs e)
         {
             _sptTxtControl.ZoomFactor = (int)_cmdZoomRatio.ControlValue;
         }
@@ -514,14 +514,14 @@ namespace PritaTec
 
             try
             {
-                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged-=new EventHandler(this.SputnikTemplateEditor_SelectedValueChanged); 
+                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged-=new EventHandler(this.FontList_SelectedValueChanged); 
                 _cmdChooseFont.GetUIFontPicker().SelectedValue = new System.Drawing.FontFamily(_sptTxtControl.Selection.FontName);
-                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged+=new EventHandler(this.SputnikTemplateEditor_SelectedValueChanged); 
+                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged+=new EventHandler(this.FontList_SelectedValueChanged); 
             }
             catch (Exception)
             {
                 _cmdChooseFont.GetUIFontPicker().Text = _sptTxtControl.Selection.FontName;
-                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged+=new EventHandler(this.SputnikTemplateEditor_SelectedValueChanged); 
+                _cmdChooseFont.GetUIFontPicker().SelectedValueChanged+=new EventHandler(this.FontList_SelectedValueChanged); 
             }
 
             //zaznaczanie właściwej pozycji w liście

@@ -222,11 +222,11 @@ namespace PritaTec
 			}
 			else if (_sptTxtControl.CurrentDocumentId == Guid.Empty || id == Guid.Empty)
 			{
-				Dialogs.SaveTemplateDialog z = Dialogs.SaveTemplateDialog.GetInstance();
+				Dialogs.SaveTemplateDialog dialog = Dialogs.SaveTemplateDialog.GetInstance();
 
-				if (z.ShowDialog(this) == DialogResult.OK)
+				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
-					_sptTxtControl.SaveTemplateInDB(Guid.Empty, z.TamplateName, z.Description, z.GrpId, z.IsDefalut);		
+					_sptTxtControl.SaveTemplateInDB(Guid.Empty, dialog.TamplateName, dialog.Description, dialog.GrpId, dialog.IsDefalut);		
 				}
 				else return;
 			}

@@ -669,7 +669,7 @@ namespace PritaTec
         {
             if (control is UICommandBar)
             {
-                copyFormatSrtle(((UICommandBar)control).FormatStyle, colors.CommandBarsFormatStyle);   
+                copyFormatStyle(((UICommandBar)control).FormatStyle, colors.CommandBarsFormatStyle);   
             }
             else if (control is  TXTextControl.RulerBar)
             {
@@ -689,8 +689,8 @@ namespace PritaTec
             }
             else if (control is UIPanel)
             {
-                copyFormatSrtle(((UIPanel)control).CaptionFormatStyle, colors.PanelCaptionFormatStyle);
-                copyFormatSrtle(((UIPanel)control).InnerContainerFormatStyle, colors.PanelInnerContainerFormatStyle);
+                copyFormatStyle(((UIPanel)control).CaptionFormatStyle, colors.PanelCaptionFormatStyle);
+                copyFormatStyle(((UIPanel)control).InnerContainerFormatStyle, colors.PanelInnerContainerFormatStyle);
             }
 
 
@@ -700,7 +700,7 @@ namespace PritaTec
             }
         }
 
-        private static void copyFormatSrtle(UIFormatStyle data,UIFormatStyle source )
+        private static void copyFormatStyle(UIFormatStyle data,UIFormatStyle source )
         {
             data.BackColor = source.BackColor;
             data.BackColorGradient = source.BackColorGradient;
