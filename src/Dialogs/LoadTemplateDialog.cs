@@ -11,7 +11,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Utils = PritaTec.Utils;
 
 namespace PritaTec.Dialogs
 {
